@@ -1,0 +1,588 @@
+using System;
+using System.Collections.Specialized;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace OfficePrinter
+{
+    public class cDocument : CPrinter
+    {
+        private System.Type tClassType;
+        private object oMissing = System.Reflection.Missing.Value;
+        private object oTr = (object)true;
+        private object oFa = (object)false;
+        private object oWordAplc;
+        private object oDocuments;
+        private object oWordDoc;
+        private object oVersion;
+
+        public override StringCollection GetSheetNames(string stFileName)
+        {
+            this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+            StringCollection stringCollection = new StringCollection();
+            try
+            {
+                object objectValue = RuntimeHelpers.GetObjectValue((object)stFileName);
+                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                {
+                    (object) false
+                });
+                this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                string stVersion = this.oVersion.ToString();
+                switch (stVersion)
+                {
+                    case "14.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        break;
+                    case "12.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        break;
+                    case "11.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        break;
+                    case "10.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        break;
+                    case "9.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        break;
+                    default:
+                        MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
+                        break;
+                }
+                object objectValue1 = RuntimeHelpers.GetObjectValue(this.oWordDoc.GetType().InvokeMember("Name", BindingFlags.GetProperty, (Binder)null, this.oWordDoc, (object[])null));
+                string str = (string)objectValue1;
+                stringCollection.Add(str);
+                return stringCollection;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                stringCollection.Clear();
+                return stringCollection;
+            }
+            finally
+            {
+                if (this.oWordDoc != null && Marshal.IsComObject(this.oWordDoc))
+                {
+                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, (Binder)null, this.oWordDoc, new object[3]
+                    {
+                        this.oFa,
+                        this.oMissing,
+                        this.oMissing
+                    });
+                    Marshal.ReleaseComObject(this.oWordDoc);
+                    this.oWordDoc = null;
+                }
+                if (this.oDocuments != null && Marshal.IsComObject(this.oDocuments))
+                {
+                    Marshal.ReleaseComObject(this.oDocuments);
+                    this.oDocuments = null;
+                }
+                if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
+                {
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    {
+                        this.oFa,
+                        this.oMissing,
+                        this.oMissing
+                    });
+                    Marshal.ReleaseComObject(this.oWordAplc);
+                    this.oWordAplc = null;
+                }
+            }
+        }
+
+        public override string GetVersion()
+        {
+            try
+            {
+                this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                {
+                    (object) false
+                });
+                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                return this.oVersion.ToString();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return string.Empty;
+            }
+            finally
+            {
+                if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
+                {
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    {
+                        this.oFa,
+                        this.oMissing,
+                        this.oMissing
+                    });
+                    Marshal.ReleaseComObject(this.oWordAplc);
+                    this.oWordAplc = null;
+                }
+            }
+        }
+
+        public override void PrintFile(bool bPrintEdit)
+        {
+            try
+            {
+                this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+                int NSheetNumber = this.NSheetNumber;
+                object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
+                if (NSheetNumber == 1)
+                {
+                    this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
+                    this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                    {
+                        (object) true
+                    });
+                    this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                    this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                    string stVersion = this.oVersion.ToString();
+                    switch (stVersion)
+                    {
+                        case "14.0":
+                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            {
+                                objectValue,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing
+                            }));
+                            break;
+                        case "12.0":
+                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            {
+                                objectValue,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing
+                            }));
+                            break;
+                        case "11.0":
+                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            {
+                                objectValue,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing
+                            }));
+                            break;
+                        case "10.0":
+                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                            {
+                                objectValue,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing
+                            }));
+                            break;
+                        case "9.0":
+                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                            {
+                                objectValue,
+                                this.oMissing,
+                                this.oTr,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing,
+                                this.oMissing
+                            }));
+                            break;
+                        default:
+                            MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
+                            break;
+                    }
+                    this.oWordAplc.GetType().InvokeMember("PrintPreview", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                    {
+                        (object) bPrintEdit
+                    });
+                    object objectValue1 = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Options", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                    objectValue1.GetType().InvokeMember("PrintBackground", BindingFlags.SetProperty, (Binder)null, objectValue1, new object[1]
+                    {
+                        (object) false
+                    });
+                    this.SetPrint(ref this.oWordDoc);
+                }
+            }
+            finally
+            {
+                if (this.oWordDoc != null && Marshal.IsComObject(this.oWordDoc))
+                {
+                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, (Binder)null, this.oWordDoc, new object[3]
+                    {
+                        this.oFa,
+                        this.oMissing,
+                        this.oMissing
+                    });
+                    Marshal.ReleaseComObject(this.oWordDoc);
+                    this.oWordDoc = null;
+                }
+                if (this.oDocuments != null && Marshal.IsComObject(this.oDocuments))
+                {
+                    Marshal.ReleaseComObject(this.oDocuments);
+                    this.oDocuments = null;
+                }
+                if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
+                {
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    {
+                        this.oFa,
+                        this.oMissing,
+                        this.oMissing
+                    });
+                    Marshal.ReleaseComObject(this.oWordAplc);
+                    this.oWordAplc = null;
+                }
+            }
+        }
+
+        private void SetPrint(ref object oWordDoc)
+        {
+            try
+            {
+                object objectValue = RuntimeHelpers.GetObjectValue((object)this.NFileCopies);
+                oWordDoc.GetType().InvokeMember("PrintOut", BindingFlags.InvokeMethod, (Binder)null, oWordDoc, new object[18]
+                {
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    objectValue,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing,
+                    this.oMissing
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        public void DocumentBeforeClose(object oDocument, ref bool bCancel)
+        {
+            if (oDocument != null && Marshal.IsComObject(oDocument))
+            {
+                Marshal.ReleaseComObject(oDocument);
+                oDocument = null;
+            }
+            if (this.oDocuments != null && Marshal.IsComObject(this.oDocuments))
+            {
+                Marshal.ReleaseComObject(this.oDocuments);
+                this.oDocuments = null;
+            }
+            if (this.oWordAplc == null || !Marshal.IsComObject(this.oWordAplc))
+                return;
+            this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+            {
+        this.oFa,
+        this.oMissing,
+        this.oMissing
+            });
+            Marshal.ReleaseComObject(this.oWordAplc);
+            this.oWordAplc = null;
+        }
+
+        public override void OpenFile()
+        {
+            this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+            object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
+            try
+            {
+                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
+                EventInfo eventInfo = this.oWordAplc.GetType().GetEvent("DocumentBeforeClose");
+                System.Type type = typeof(cDocument);
+                MethodInfo method = type.GetMethod(nameof(DocumentBeforeClose));
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                {
+                    (object) true
+                });
+                this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                string stVersion = this.oVersion.ToString();
+                switch (stVersion)
+                {
+                    case "14.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        System.Type type1 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        Delegate d1 = Delegate.CreateDelegate(type1, (object)this, method);
+                        eventInfo.AddEventHandler(this.oWordAplc, d1);
+                        break;
+                    case "12.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        System.Type type2 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        Delegate d2 = Delegate.CreateDelegate(type2, (object)this, method);
+                        eventInfo.AddEventHandler(this.oWordAplc, d2);
+                        break;
+                    case "11.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        System.Type type3 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        Delegate d3 = Delegate.CreateDelegate(type3, (object)this, method);
+                        eventInfo.AddEventHandler(this.oWordAplc, d3);
+                        break;
+                    case "10.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        System.Type type4 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents3_DocumentBeforeCloseEventHandler");
+                        Delegate d4 = Delegate.CreateDelegate(type4, (object)this, method);
+                        eventInfo.AddEventHandler(this.oWordAplc, d4);
+                        break;
+                    case "9.0":
+                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                        {
+                            objectValue,
+                            this.oMissing,
+                            this.oTr,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing,
+                            this.oMissing
+                        }));
+                        System.Type type5 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents2_DocumentBeforeCloseEventHandler");
+                        Delegate d5 = Delegate.CreateDelegate(type5, (object)this, method);
+                        eventInfo.AddEventHandler(this.oWordAplc, d5);
+                        break;
+                    default:
+                        MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}

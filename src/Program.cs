@@ -1,0 +1,593 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using System.Collections.Specialized;
+using System.Drawing.Printing;
+using System.Runtime.InteropServices;
+
+namespace OfficePrinter
+{
+    //Generic class
+    public class CPrinter
+    {
+        private string stFileName = string.Empty;
+
+        public string StFileName
+
+        {
+            get { return stFileName; }
+            set { stFileName = value; }
+
+        }
+
+        private int nSheetNumber;
+
+        public int NSheetNumber
+
+        {
+            get { return nSheetNumber; }
+            set { nSheetNumber = value; }
+
+        }
+
+        private int nFileCopies;
+        public int NFileCopies
+
+        {
+            get { return nFileCopies; }
+            set { nFileCopies = value; }
+
+        }
+
+        public string StSheetName
+
+        {
+            get { return stSheetName; }
+            set { stSheetName = value; }
+
+        }
+
+        private string stSheetName;
+
+        public virtual void PrintFile(bool bPrintEdits)
+        {
+
+        }
+
+        public virtual void OpenFile()
+        {
+
+        }
+
+        public virtual StringCollection GetSheetNames(string stFileName)
+        {
+            StringCollection scSheetNames = new StringCollection();
+            return scSheetNames;
+        }
+
+        public virtual string GetVersion()
+        {
+            string stVersion = "";
+            return stVersion;
+        }
+    }
+
+    public class CWorkbook : CPrinter
+    {
+
+        private Type tClassType;
+        private Object oExcelAplc;
+        private Object oWorkBooks;
+        private Object oWorkBook;
+        private Object oSheets;
+        private Object oVersion;
+
+        public override StringCollection GetSheetNames(string stFileName)
+        {
+            StringCollection scSheetNames = new StringCollection();
+            tClassType = Type.GetTypeFromProgID("Excel.Application");
+            String stExcelVer;
+            Object objCnt, objItem, objWsName;
+            string stSheetName;
+
+            try
+            {
+                oExcelAplc = Activator.CreateInstance(tClassType);
+                oWorkBooks = oExcelAplc.GetType().InvokeMember("Workbooks", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                oVersion = oExcelAplc.GetType().InvokeMember("Version", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                stExcelVer = oVersion.ToString();
+                oExcelAplc.GetType().InvokeMember("EnableEvents", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
+                if (stExcelVer.Equals("9.0")) {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stFileName, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
+                }
+                else 
+                {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stFileName, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing});
+                }        
+                
+
+                oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
+                oExcelAplc.GetType().InvokeMember("UserControl", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
+
+                oSheets = oWorkBook.GetType().InvokeMember("Worksheets", System.Reflection.BindingFlags.GetProperty, null, oWorkBook, null);
+                objCnt = oSheets.GetType().InvokeMember("Count", System.Reflection.BindingFlags.GetProperty, null, oSheets, null);
+
+                for (int i = 0; i < (int)objCnt; i++)
+                {
+                    objItem = oSheets.GetType().InvokeMember("Item", System.Reflection.BindingFlags.GetProperty, null, oSheets, new Object[] { i + 1 });
+                    objWsName = objItem.GetType().InvokeMember("Name", System.Reflection.BindingFlags.GetProperty, null, objItem, null);
+                    stSheetName = (string)objWsName;
+                    scSheetNames.Add(stSheetName);
+
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objItem);
+                    objItem = null;
+                }
+
+                oExcelAplc.GetType().InvokeMember("EnableEvents", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
+
+                return scSheetNames;
+            }
+
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                scSheetNames.Clear();
+                return scSheetNames;
+
+            }
+            finally
+            {
+                if (oSheets != null && Marshal.IsComObject(oSheets))
+                {
+                    Marshal.ReleaseComObject(oSheets);
+                    oSheets = null;
+                }
+
+                if (oWorkBook != null && Marshal.IsComObject(oWorkBook))
+                {
+                    oWorkBook.GetType().InvokeMember("Close", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBook, new Object[] { false, Type.Missing, Type.Missing });
+                    Marshal.ReleaseComObject(oWorkBook);
+                    oWorkBook = null;
+                }
+
+                if (oWorkBooks != null && Marshal.IsComObject(oWorkBooks))
+                {
+                    Marshal.ReleaseComObject(oWorkBooks);
+                    oWorkBooks = null;
+                }
+
+                if (oExcelAplc != null && Marshal.IsComObject(oExcelAplc))
+                {
+                    oExcelAplc.GetType().InvokeMember("Quit",System.Reflection.BindingFlags.InvokeMethod, null, oExcelAplc, null);
+                    Marshal.ReleaseComObject(oExcelAplc);
+                    oExcelAplc = null;
+                }
+            }
+
+        }
+
+        public override string GetVersion()
+        {
+            string stVer;
+
+            try
+            {
+                tClassType = Type.GetTypeFromProgID("Excel.Application");
+                oExcelAplc = Activator.CreateInstance(tClassType);
+                oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
+                oVersion = oExcelAplc.GetType().InvokeMember("Version", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                stVer = oVersion.ToString();
+                return stVer;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return string.Empty;
+            }
+            finally
+            {
+                if (oExcelAplc != null && Marshal.IsComObject(oExcelAplc))
+                {
+                    oExcelAplc.GetType().InvokeMember("Quit", System.Reflection.BindingFlags.InvokeMethod, null, oExcelAplc, null);
+                    Marshal.ReleaseComObject(oExcelAplc);
+                    oExcelAplc = null;
+                }
+            }
+
+        }
+        public override void PrintFile(bool bPrintEdit)
+        {
+            Object oSheet = null;
+            tClassType = Type.GetTypeFromProgID("Excel.Application");
+
+            try
+            {
+                String stFileName = this.StFileName;
+                int nSheetNumber = this.NSheetNumber;
+                oExcelAplc = Activator.CreateInstance(tClassType);
+                oWorkBooks = oExcelAplc.GetType().InvokeMember("Workbooks", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                oVersion = oExcelAplc.GetType().InvokeMember("Version", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                string stExcelVer;
+                stExcelVer = oVersion.ToString();
+  
+                oExcelAplc.GetType().InvokeMember("EnableEvents", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
+
+                if (stExcelVer.Equals("9.0"))
+                {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stFileName, Type.Missing, true, Type.Missing,  Type.Missing, Type.Missing,  Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing});
+                }
+                else
+                {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stFileName, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
+                }
+
+
+
+                oSheets = oWorkBook.GetType().InvokeMember("Worksheets", System.Reflection.BindingFlags.GetProperty, null, oWorkBook, null);
+                oSheet = oSheets.GetType().InvokeMember("Item", System.Reflection.BindingFlags.GetProperty, null, oSheets, new Object[] { nSheetNumber });
+
+                setPrint(ref oExcelAplc, ref oSheet, bPrintEdit);
+
+                oExcelAplc.GetType().InvokeMember("EnableEvents", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
+
+                Marshal.ReleaseComObject(oSheets);
+                Marshal.ReleaseComObject(oSheet);
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+            finally
+            {
+               if (oSheet != null && Marshal.IsComObject(oSheet))
+                {
+                    Marshal.ReleaseComObject(oSheet);
+                }
+
+               if (oSheets != null && Marshal.IsComObject(oSheets))
+                {
+                    Marshal.ReleaseComObject(oSheets);
+                }
+
+                if (oWorkBook != null && Marshal.IsComObject(oWorkBook))
+                {
+                    oWorkBook.GetType().InvokeMember("Close", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBook, new Object[] { false, Type.Missing, Type.Missing });
+                    Marshal.ReleaseComObject(oWorkBook);
+                    oWorkBook = null;
+                }
+
+                if (oWorkBooks != null && Marshal.IsComObject(oWorkBooks))
+                {
+                    Marshal.ReleaseComObject(oWorkBooks);
+                }
+
+                if (oExcelAplc != null && Marshal.IsComObject(oExcelAplc))
+                {
+                    oExcelAplc.GetType().InvokeMember("Quit", System.Reflection.BindingFlags.InvokeMethod, null, oExcelAplc, null);
+                    Marshal.ReleaseComObject(oExcelAplc);
+                    oExcelAplc = null;
+                }
+            }
+        }
+
+        public void setPrint(ref Object oExcelAplc, ref Object oSheet, bool bPrintEdit)
+        {
+            try {
+                int nCopies = NFileCopies;
+
+                oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { bPrintEdit });
+                oExcelAplc.GetType().InvokeMember("UserControl", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { bPrintEdit });
+
+                oSheet.GetType().InvokeMember("PrintOut", System.Reflection.BindingFlags.InvokeMethod, null, oSheet, new Object[] { Type.Missing, Type.Missing, nCopies, bPrintEdit, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+    
+        }
+
+        public void WorkbookBeforeClosed(Object oWorkBook, ref bool Cancel)
+        {
+            if (oWorkBook != null && Marshal.IsComObject(oWorkBook))
+            {
+                Marshal.ReleaseComObject(oWorkBook);
+                oWorkBook = null;
+            }
+
+            if (oWorkBooks != null && Marshal.IsComObject(oWorkBooks))
+            {
+                Marshal.ReleaseComObject(oWorkBooks);
+                oWorkBooks = null;
+            }
+
+            if (oExcelAplc != null && Marshal.IsComObject(oExcelAplc))
+            {
+                oExcelAplc.GetType().InvokeMember("Quit", System.Reflection.BindingFlags.InvokeMethod, null, oExcelAplc, null);
+                Marshal.ReleaseComObject(oExcelAplc);
+                oExcelAplc = null;
+            }
+        }
+
+        public override void OpenFile()
+        {
+            tClassType = Type.GetTypeFromProgID("Excel.Application");
+            string stTempFilePath = this.StFileName;
+
+            try
+            {
+                oExcelAplc = Activator.CreateInstance(tClassType);
+                oWorkBooks = oExcelAplc.GetType().InvokeMember("Workbooks", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                oVersion = oExcelAplc.GetType().InvokeMember("Version", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
+                string stExcelVer;
+                stExcelVer = oVersion.ToString();
+
+                if (stExcelVer.Equals("9.0"))
+                {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stTempFilePath, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
+                }
+                else
+                {
+                    oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stTempFilePath, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
+                }
+
+                System.Reflection.EventInfo ware = oExcelAplc.GetType().GetEvent("WorkbookBeforeClose");
+                Type thisType = typeof(CWorkbook);
+                System.Reflection.MethodInfo methodWorkbookBeforeClosed = thisType.GetMethod("WorkbookBeforeClosed");
+                Type delWORKBOOKBEFORECLOSE = oExcelAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Excel.AppEvents_WorkbookBeforeCloseEventHandler");
+                Delegate dWORKBOOKBEFORECLOSE = System.Delegate.CreateDelegate(delWORKBOOKBEFORECLOSE, this, methodWorkbookBeforeClosed);
+                ware.AddEventHandler(oExcelAplc, dWORKBOOKBEFORECLOSE);
+
+                oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
+                oExcelAplc.GetType().InvokeMember("UserControl", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
+
+            }
+
+            catch (Exception exXlsx)
+            {
+                MessageBox.Show(exXlsx.Message);
+            }
+
+        }
+    }
+
+
+
+
+    //Folder path and file path settings
+    public class CFolder
+    {
+        public string stFolderPath;
+
+        public int nFilePatternCode;
+
+
+        internal StringCollection GetFiles(string stFolderPath, string stFilePattern, int nFilePatternCode, bool bCheckSubFolder)
+        {
+
+            string stTempFilePath = string.Empty;
+            string[] asFileNames;
+            string[] asFileNamesExt;
+
+            StringCollection stcTempFilePath = new StringCollection();
+            StringCollection stcTempFilePathRtn = new StringCollection();
+
+            if (bCheckSubFolder == true)
+            {
+
+                if (stFilePattern == "")
+                {
+                    asFileNamesExt = CPattern.FileExtensionPattern(nFilePatternCode);
+                    for (int i = 0; i < asFileNamesExt.Length; i++)
+                    {
+                        asFileNames = Directory.GetFiles(stFolderPath, asFileNamesExt[i], SearchOption.AllDirectories);
+                        stcTempFilePath.AddRange(asFileNames);
+                    }
+                }
+                else
+                {
+                    asFileNames = Directory.GetFiles(stFolderPath, stFilePattern, SearchOption.AllDirectories);
+                    stcTempFilePath.AddRange(asFileNames);
+
+                }
+            }
+            else
+            {
+                if (stFilePattern == "")
+                {
+                    asFileNamesExt = CPattern.FileExtensionPattern(nFilePatternCode);
+                    for (int i = 0; i < asFileNamesExt.Length; i++)
+                    {
+                        asFileNames = Directory.GetFiles(stFolderPath, asFileNamesExt[i]);
+                        stcTempFilePath.AddRange(asFileNames);
+                    }
+                }
+                else
+                {
+                    asFileNames = Directory.GetFiles(stFolderPath, stFilePattern);
+                    stcTempFilePath.AddRange(asFileNames);
+                }
+            }
+
+            foreach (string stpath in stcTempFilePath)
+            {
+                if (0 >= stpath.IndexOf(Properties.Settings.Default.stTempFile))
+                {
+                    stcTempFilePathRtn.Add(stpath);
+                }
+            }
+
+            return stcTempFilePathRtn;
+        }
+    }
+
+
+
+
+    //File extension and pattern settings
+    public class CPattern
+    {
+
+        public static Dictionary<int, string[]> FilePatternCode = new Dictionary<int, string[]>();
+        public static Dictionary<string, int> ExtPatternCode = new Dictionary<string, int>();
+
+        private int nFileCode;
+
+        public static void InitDictionary()
+        {
+            string[] sExtensionXls = { "*.xls", "*.xltx" };
+            string[] sExtensionDoc = { "*.doc" };
+            string[] sExtensionPpt = { "*.ppt" };
+
+
+            try
+            {
+                //filetype dictionary
+                FilePatternCode.Add((int)enmWork.XLSXLSX, sExtensionXls);
+                FilePatternCode.Add((int)enmWork.DOCDOCX, sExtensionDoc);
+                FilePatternCode.Add((int)enmWork.PPTPPTX, sExtensionPpt);
+
+
+                //file extension dictonary
+                ExtPatternCode.Add(".xls", (int)enmWork.XLSXLSX);
+                ExtPatternCode.Add(".xlsx", (int)enmWork.XLSXLSX);
+                ExtPatternCode.Add(".xltx", (int)enmWork.XLSXLSX);
+                ExtPatternCode.Add("", (int)enmWork.XLSXLSX);
+                ExtPatternCode.Add(".doc", (int)enmWork.DOCDOCX);
+                ExtPatternCode.Add(".docx", (int)enmWork.DOCDOCX);
+                ExtPatternCode.Add(".ppt", (int)enmWork.PPTPPTX);
+                ExtPatternCode.Add(".pptx", (int)enmWork.PPTPPTX);
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        public static string[] FileExtensionPattern(int nFilePatternCode)
+        {
+            string[] asFileExtension = FilePatternCode[nFilePatternCode];
+            return asFileExtension;
+        }
+
+        public object RecvObject(String stFile)
+        {
+            object objPrt = null;
+            String stFileExt = Path.GetExtension(stFile);
+            nFileCode = ExtPatternCode[stFileExt];
+
+            switch (nFileCode)
+            {
+                case (int)enmWork.XLSXLSX:
+                    CWorkbook objWbPrt = new CWorkbook();
+                    objPrt = objWbPrt;
+                    return objPrt;
+                case (int)enmWork.DOCDOCX:
+                    cDocument objDocPrt = new cDocument();
+                    objPrt = objDocPrt;
+                    return objPrt;
+                case (int)enmWork.PPTPPTX:
+                    CPresentation objPtPrt = new CPresentation();
+                    objPrt = objPtPrt;
+                    return objPrt;
+                default:
+                    return objPrt;
+            }
+
+        }
+
+        public int RecvFileCode(String stFile)
+        {
+            String stFileExt = Path.GetExtension(stFile);
+            nFileCode = ExtPatternCode[stFileExt];
+            return nFileCode;
+        }
+
+
+    }
+
+
+    //Default printer reset
+    public class CSetPrinter
+    {
+        private string stDefaultPrinterName;
+
+        PrintDocument pd = new PrintDocument();
+
+        private void PrinterSettings(string stPrinterName)
+        {
+            try
+            {
+                Type typeWshnw = Type.GetTypeFromProgID("WScript.Network");
+                Object objWshnw = Activator.CreateInstance(typeWshnw);
+                typeWshnw.InvokeMember("SetDefaultPrinter", System.Reflection.BindingFlags.InvokeMethod, null, objWshnw, new Object[] { stPrinterName });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        //stPrinterName: Printer name to be temporarily set (instead of default printer)
+        public void SetPrinter(string stPrinterName)
+        {
+            try
+            {
+                stDefaultPrinterName = GetDefaultPrinterName();
+                if (stPrinterName != stDefaultPrinterName)
+                {
+                    PrinterSettings(stPrinterName);
+                }
+                else
+                {
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        //Retrieve name of default printer
+        public string GetDefaultPrinterName()
+        {
+            try
+            {
+                String stDefaultPrinterName = pd.PrinterSettings.PrinterName;
+                return stDefaultPrinterName;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return stDefaultPrinterName;
+            }
+        }
+
+        //Restore the saved default printer
+        public void SetDefaultPrinterName(string stPrinterName)
+        {
+            try
+            {
+                if (stPrinterName != stDefaultPrinterName)
+                {
+                    PrinterSettings(stDefaultPrinterName);
+                }
+                else
+                {
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+    }
+
+}
