@@ -446,20 +446,20 @@ namespace OfficePrinter
             try
             {
                 //filetype dictionary
-                FilePatternCode.Add((int)enmWork.XLSXLSX, sExtensionXls);
-                FilePatternCode.Add((int)enmWork.DOCDOCX, sExtensionDoc);
-                FilePatternCode.Add((int)enmWork.PPTPPTX, sExtensionPpt);
+                FilePatternCode.Add((int)PatternCode.Excel, sExtensionXls);
+                FilePatternCode.Add((int)PatternCode.Word, sExtensionDoc);
+                FilePatternCode.Add((int)PatternCode.PowerPt, sExtensionPpt);
 
 
                 //file extension dictonary
-                ExtPatternCode.Add(".xls", (int)enmWork.XLSXLSX);
-                ExtPatternCode.Add(".xlsx", (int)enmWork.XLSXLSX);
-                ExtPatternCode.Add(".xltx", (int)enmWork.XLSXLSX);
-                ExtPatternCode.Add("", (int)enmWork.XLSXLSX);
-                ExtPatternCode.Add(".doc", (int)enmWork.DOCDOCX);
-                ExtPatternCode.Add(".docx", (int)enmWork.DOCDOCX);
-                ExtPatternCode.Add(".ppt", (int)enmWork.PPTPPTX);
-                ExtPatternCode.Add(".pptx", (int)enmWork.PPTPPTX);
+                ExtPatternCode.Add(".xls", (int)PatternCode.Excel);
+                ExtPatternCode.Add(".xlsx", (int)PatternCode.Excel);
+                ExtPatternCode.Add(".xltx", (int)PatternCode.Excel);
+                ExtPatternCode.Add("", (int)PatternCode.Excel);
+                ExtPatternCode.Add(".doc", (int)PatternCode.Word);
+                ExtPatternCode.Add(".docx", (int)PatternCode.Word);
+                ExtPatternCode.Add(".ppt", (int)PatternCode.PowerPt);
+                ExtPatternCode.Add(".pptx", (int)PatternCode.PowerPt);
             }
             catch (Exception ex)
             {
@@ -481,15 +481,15 @@ namespace OfficePrinter
 
             switch (nFileCode)
             {
-                case (int)enmWork.XLSXLSX:
+                case (int)PatternCode.Excel:
                     CWorkbook objWbPrt = new CWorkbook();
                     objPrt = objWbPrt;
                     return objPrt;
-                case (int)enmWork.DOCDOCX:
+                case (int)PatternCode.Word:
                     cDocument objDocPrt = new cDocument();
                     objPrt = objDocPrt;
                     return objPrt;
-                case (int)enmWork.PPTPPTX:
+                case (int)PatternCode.PowerPt:
                     CPresentation objPtPrt = new CPresentation();
                     objPrt = objPtPrt;
                     return objPrt;
