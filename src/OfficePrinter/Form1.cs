@@ -97,6 +97,11 @@ namespace OfficePrinter
             opc = new cOfficePrintControl(this);//外部ユーザーコントロールのインスタンス生成
             tschUserControl1 = new ToolStripControlHost(opc);//外部ユーザーコントロールのコントロールホストを作成            
             toolStrip1.Items.Add(tschUserControl1);//ホストをツールストリップに追加
+            tschUserControl1.Font = this.Font;//ツールストリップのフォントで拡大されないようにフォームのフォントで表示
+            toolStrip1.AutoSize = false;//ツールストリップはホストに合わせて伸びないので、ユーザーコントロール全体が見える大きさにする
+            toolStrip1.Size = new Size(ClientSize.Width, opc.PreferredSize.Height + 6);
+            tschUserControl1.AutoSize = false;
+            tschUserControl1.Size = opc.PreferredSize;
 
             #region　オブジェクト作成
             InitValue();

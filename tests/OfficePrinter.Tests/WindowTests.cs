@@ -31,6 +31,15 @@ namespace OfficePrinter.Tests
                 Assert.Equal("*.doc", Field<TextBox>(opc, "tbSearchFile").Text);
                 Assert.False(opc.BPrint || fm.BmItemPrint);
 
+                //ツールバーのユーザーコントロールが切れずに表示され、その下にパスボックスが見える
+                ToolStrip toolStrip1 = Field<ToolStrip>(fm, "toolStrip1");
+                foreach (Control ctl in new Control[] { Field<ComboBox>(opc, "CmbPrinter"), opc.bInterrupt, Field<Button>(opc, "bPrint") })
+                {
+                    Assert.True(toolStrip1.ClientRectangle.Contains(toolStrip1.RectangleToClient(ctl.RectangleToScreen(ctl.ClientRectangle))), ctl.Name);
+                }
+                ComboBox cmbPath = Field<ComboBox>(fm, "CmbFilePath");
+                Assert.True(cmbPath.RectangleToScreen(cmbPath.ClientRectangle).Top >= toolStrip1.RectangleToScreen(toolStrip1.ClientRectangle).Bottom);
+
                 fm.Close();
             });
             Assert.Empty(stcltModals);
