@@ -71,6 +71,20 @@ namespace OfficePrinter
             string stVersion = "";
             return stVersion;
         }
+
+        //Office アプリケーション、WScript の COM タイプを取得する
+        //COM を起動できない環境(Mono)では、代替アセンブリ office から ProgID と同じ名前のタイプを取得する
+        public static Type GetAplcType(string stProgID)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(stProgID);
+            }
+            catch (NotImplementedException)
+            {
+                return Type.GetType(stProgID + ", office");
+            }
+        }
     }
 
     public class CWorkbook : CPrinter
@@ -86,7 +100,7 @@ namespace OfficePrinter
         public override StringCollection GetSheetNames(string stFileName)
         {
             StringCollection scSheetNames = new StringCollection();
-            tClassType = Type.GetTypeFromProgID("Excel.Application");
+            tClassType = CPrinter.GetAplcType("Excel.Application");
             String stExcelVer;
             Object objCnt, objItem, objWsName;
             string stSheetName;
@@ -120,7 +134,8 @@ namespace OfficePrinter
                     stSheetName = (string)objWsName;
                     scSheetNames.Add(stSheetName);
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(objItem);
+                    if (objItem != null && Marshal.IsComObject(objItem))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objItem);
                     objItem = null;
                 }
 
@@ -173,7 +188,7 @@ namespace OfficePrinter
 
             try
             {
-                tClassType = Type.GetTypeFromProgID("Excel.Application");
+                tClassType = CPrinter.GetAplcType("Excel.Application");
                 oExcelAplc = Activator.CreateInstance(tClassType);
                 oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { false });
                 oVersion = oExcelAplc.GetType().InvokeMember("Version", System.Reflection.BindingFlags.GetProperty, null, oExcelAplc, null);
@@ -199,7 +214,7 @@ namespace OfficePrinter
         public override void PrintFile(bool bPrintEdit)
         {
             Object oSheet = null;
-            tClassType = Type.GetTypeFromProgID("Excel.Application");
+            tClassType = CPrinter.GetAplcType("Excel.Application");
 
             try
             {
@@ -231,8 +246,10 @@ namespace OfficePrinter
 
                 oExcelAplc.GetType().InvokeMember("EnableEvents", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
 
-                Marshal.ReleaseComObject(oSheets);
-                Marshal.ReleaseComObject(oSheet);
+                if (oSheets != null && Marshal.IsComObject(oSheets))
+                    Marshal.ReleaseComObject(oSheets);
+                if (oSheet != null && Marshal.IsComObject(oSheet))
+                    Marshal.ReleaseComObject(oSheet);
 
             }
             catch (Exception ex)
@@ -314,7 +331,7 @@ namespace OfficePrinter
 
         public override void OpenFile()
         {
-            tClassType = Type.GetTypeFromProgID("Excel.Application");
+            tClassType = CPrinter.GetAplcType("Excel.Application");
             string stTempFilePath = this.StFileName;
 
             try
@@ -438,9 +455,10 @@ namespace OfficePrinter
 
         public static void InitDictionary()
         {
-            string[] sExtensionXls = { "*.xls", "*.xltx" };
-            string[] sExtensionDoc = { "*.doc" };
-            string[] sExtensionPpt = { "*.ppt" };
+            //Windows では "*.xls" が .xlsx にも一致する(3文字の拡張子)。Mono でも同じになるよう末尾に * を付ける
+            string[] sExtensionXls = { "*.xls*", "*.xltx" };
+            string[] sExtensionDoc = { "*.doc*" };
+            string[] sExtensionPpt = { "*.ppt*" };
 
 
             try
@@ -521,7 +539,7 @@ namespace OfficePrinter
         {
             try
             {
-                Type typeWshnw = Type.GetTypeFromProgID("WScript.Network");
+                Type typeWshnw = CPrinter.GetAplcType("WScript.Network");
                 Object objWshnw = Activator.CreateInstance(typeWshnw);
                 typeWshnw.InvokeMember("SetDefaultPrinter", System.Reflection.BindingFlags.InvokeMethod, null, objWshnw, new Object[] { stPrinterName });
             }

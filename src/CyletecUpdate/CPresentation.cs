@@ -37,7 +37,7 @@ namespace OfficePrinter
             try
             {
                 //パワーポイントのタイプを生成する
-                tClassType = Type.GetTypeFromProgID("PowerPoint.Application");
+                tClassType = CPrinter.GetAplcType("PowerPoint.Application");
 
                 // アプリケーションプロセスを生成
                 oPwPtAplc = System.Activator.CreateInstance(tClassType);
@@ -159,7 +159,7 @@ namespace OfficePrinter
             try
             {
                 //パワーポイントのタイプを生成する
-                tClassType = Type.GetTypeFromProgID("PowerPoint.Application");
+                tClassType = CPrinter.GetAplcType("PowerPoint.Application");
 
                 // パワーポイントアプリケーションプロセスを生成
                 oPwPtAplc = System.Activator.CreateInstance(tClassType);
@@ -228,7 +228,7 @@ namespace OfficePrinter
         public override void PrintFile( bool bPrintEdit )
         {
             //パワーポイントのタイプを生成する
-            tClassType = Type.GetTypeFromProgID("PowerPoint.Application");
+            tClassType = CPrinter.GetAplcType("PowerPoint.Application");
 
             //パワーポイントオブジェクト
             Object oPresentationSlides = null;
@@ -431,7 +431,7 @@ namespace OfficePrinter
         public override void OpenFile()
         {
             //パワーポイントのタイプを生成する
-            tClassType = Type.GetTypeFromProgID("PowerPoint.Application");
+            tClassType = CPrinter.GetAplcType("PowerPoint.Application");
 
             //ファイル名称
             string stFile = StFileName;
@@ -497,8 +497,10 @@ namespace OfficePrinter
                 eHandler.AddEventHandler( oPwPtAplc, del );
 
                //プレゼンテーション、プレゼンテーションコレクションの参照を解放する
-               Marshal.ReleaseComObject( oPresentation );
-               Marshal.ReleaseComObject( oPresentations );
+               if( oPresentation != null && Marshal.IsComObject(oPresentation) )
+                   Marshal.ReleaseComObject( oPresentation );
+               if( oPresentations != null && Marshal.IsComObject(oPresentations) )
+                   Marshal.ReleaseComObject( oPresentations );
                 
             }
             catch( Exception e )

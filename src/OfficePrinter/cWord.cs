@@ -20,7 +20,7 @@ namespace OfficePrinter
 
         public override StringCollection GetSheetNames(string stFileName)
         {
-            this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+            this.tClassType = CPrinter.GetAplcType("Word.Application");
             StringCollection stringCollection = new StringCollection();
             try
             {
@@ -186,7 +186,7 @@ namespace OfficePrinter
         {
             try
             {
-                this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+                this.tClassType = CPrinter.GetAplcType("Word.Application");
                 this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
                 this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
                 {
@@ -220,7 +220,7 @@ namespace OfficePrinter
         {
             try
             {
-                this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+                this.tClassType = CPrinter.GetAplcType("Word.Application");
                 int NSheetNumber = this.NSheetNumber;
                 object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
                 if (NSheetNumber == 1)
@@ -442,7 +442,7 @@ namespace OfficePrinter
 
         public override void OpenFile()
         {
-            this.tClassType = System.Type.GetTypeFromProgID("Word.Application");
+            this.tClassType = CPrinter.GetAplcType("Word.Application");
             object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
             try
             {

@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using OfficePrinter.Properties;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -20,31 +23,60 @@ namespace OfficePrinter.Tests
         //閉じたモーダル画面(メッセージボックス、ダイアログ)の文字列
         protected readonly List<string> stcltModals = new List<string>();
 
-        //STA スレッドで body を実行する。開いたモーダル画面はタイマーで記録して閉じる
-        protected void OnUiThread(Action body)
+        protected FormTest()
         {
-            Exception exc = null;
+            DefaultSettings();
+        }
+
+        //Mono の WinForms は最初にフォームを作ったスレッドでメッセージを受けるので、UI はすべて1つのスレッドで動かす
+        private static readonly BlockingCollection<Action> cltUiWork = new BlockingCollection<Action>();
+        private static readonly Thread thUi = StartUiThread();
+
+        private static Thread StartUiThread()
+        {
             Thread th = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                System.Windows.Forms.Timer tmModal = new System.Windows.Forms.Timer { Interval = 50 };
-                tmModal.Tick += (s, e) =>
+                foreach (Action work in cltUiWork.GetConsumingEnumerable())
                 {
-                    foreach (Form fm in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
-                    {
-                        FieldInfo fiText = fm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        stcltModals.Add(fiText != null ? (string)fiText.GetValue(fm) : fm.Text + ":" + string.Join(" ", fm.Controls.Cast<Control>().Select(c => c.Text)));
-                        fm.Close();
-                    }
-                };
-                tmModal.Start();
-                try { body(); }
-                catch (Exception e) { exc = e; }
-                finally { tmModal.Dispose(); }
+                    work();
+                }
             });
+            th.IsBackground = true;
             th.SetApartmentState(ApartmentState.STA);
             th.Start();
-            th.Join();
+            return th;
+        }
+
+        //UI スレッドで body を実行する。開いたモーダル画面はタイマーで記録して閉じる
+        protected void OnUiThread(Action body)
+        {
+            Exception exc = null;
+            using (ManualResetEventSlim evDone = new ManualResetEventSlim())
+            {
+                cltUiWork.Add(() =>
+                {
+                    System.Windows.Forms.Timer tmModal = new System.Windows.Forms.Timer { Interval = 50 };
+                    tmModal.Tick += (s, e) =>
+                    {
+                        foreach (Form fm in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToList())
+                        {
+                            FieldInfo fiText = fm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            stcltModals.Add(fiText != null ? (string)fiText.GetValue(fm) : fm.Text + ":" + string.Join(" ", fm.Controls.Cast<Control>().Select(c => c.Text)));
+                            fm.Close();
+                        }
+                    };
+                    tmModal.Start();
+                    try { body(); }
+                    catch (Exception e) { exc = e; }
+                    finally
+                    {
+                        tmModal.Dispose();
+                        evDone.Set();
+                    }
+                });
+                evDone.Wait();
+            }
             if (exc != null)
             {
                 ExceptionDispatchInfo.Capture(exc is TargetInvocationException ? exc.InnerException : exc).Throw();
@@ -60,6 +92,18 @@ namespace OfficePrinter.Tests
             fm.Show();
             Application.DoEvents();
             return fm;
+        }
+
+        //利用者の設定を既定値に戻す(前のテストが閉じたフォームの保存を持ち越さない)
+        protected static void DefaultSettings()
+        {
+            foreach (SettingsProperty sp in Settings.Default.Properties)
+            {
+                if (sp.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
+                {
+                    Settings.Default[sp.Name] = new SettingsPropertyValue(sp).PropertyValue;
+                }
+            }
         }
 
         protected static void Pump(Func<bool> bDone)

@@ -116,8 +116,7 @@ namespace OfficePrinter.Tests
         {
             OnUiThread(() =>
             {
-                Settings.Default.Reset();
-                Form1 fm = Open();
+                    Form1 fm = Open();
                 Click(fm, "mItemWord");
                 Click(fm, "mItemSubFolder");
                 Click(fm, "mItemPreviewTr");
