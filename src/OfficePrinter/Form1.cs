@@ -845,6 +845,7 @@ namespace OfficePrinter
                 Properties.Settings.Default.bCheckPrintPreview = mItemPreviewTr.Checked;
                 Properties.Settings.Default.bCheckSrchFile = mItemSrchFiles.Checked;
                 opc.SetSettingsWildCard();
+                Properties.Settings.Default.stCltFileHistory = Properties.Settings.Default.stCltFileHistory;//Mono は中身だけ変えたコレクションを保存しないので入れ直す
                 Properties.Settings.Default.Save();
             }
             catch (Exception exc)

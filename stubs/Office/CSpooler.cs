@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.IO;
-using System.Text;
 
 internal static class CSpooler
 {
@@ -34,6 +33,6 @@ internal static class CSpooler
         {
             stLogFile = Path.Combine(Path.GetTempPath(), "office-standin.log");
         }
-        File.AppendAllText(stLogFile, string.Join("\t", astFields) + Environment.NewLine, Encoding.UTF8);
+        File.AppendAllText(stLogFile, string.Join("\t", astFields) + Environment.NewLine);
     }
 }

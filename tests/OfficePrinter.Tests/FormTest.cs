@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -94,16 +93,17 @@ namespace OfficePrinter.Tests
             return fm;
         }
 
-        //利用者の設定を既定値に戻す(前のテストが閉じたフォームの保存を持ち越さない)
+        //このテストの利用者設定ファイル(user.config)を消して読み直し、初めての起動と同じ既定値にする
         protected static void DefaultSettings()
         {
-            foreach (SettingsProperty sp in Settings.Default.Properties)
+            foreach (string stFile in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories))
             {
-                if (sp.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
+                if (stFile.Contains(typeof(FormTest).Assembly.GetName().Name + "_"))
                 {
-                    Settings.Default[sp.Name] = new SettingsPropertyValue(sp).PropertyValue;
+                    File.Delete(stFile);
                 }
             }
+            Settings.Default.Reload();
         }
 
         protected static void Pump(Func<bool> bDone)

@@ -114,9 +114,11 @@ namespace OfficePrinter.Tests
         [Fact]
         public void Job12_ClosingSavesSettingsForNextStart()
         {
+            string stFolder = NewFolder();
             OnUiThread(() =>
             {
-                    Form1 fm = Open();
+                Form1 fm = Open();
+                SearchTyped(fm, stFolder);
                 Click(fm, "mItemWord");
                 Click(fm, "mItemSubFolder");
                 Click(fm, "mItemPreviewTr");
@@ -131,6 +133,8 @@ namespace OfficePrinter.Tests
                 Assert.True(fmNext.BmItemSubFolder && opc.BCheckSubFolder);
                 Assert.True(fmNext.BmItemPrintPreview && opc.BCheckPrintPreview);
                 Assert.Equal("*.ppt", Field<TextBox>(opc, "tbSearchFile").Text);
+                Assert.Equal(new[] { stFolder }, Field<ToolStripComboBox>(fmNext, "mItemCbFileHistory").Items.Cast<string>());
+                Assert.Equal(stFolder, Settings.Default.stCurrentPath);
                 fmNext.Close();
             });
             Assert.Empty(stcltModals);
