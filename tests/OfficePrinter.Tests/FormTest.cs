@@ -47,7 +47,7 @@ namespace OfficePrinter.Tests
             return th;
         }
 
-        //UI スレッドで body を実行する。開いたモーダル画面はタイマーで記録して閉じる
+        //UI スレッドで body を実行する。開いたモーダル画面はタイマーで記録して OK で閉じる
         protected void OnUiThread(Action body)
         {
             Exception exc = null;
@@ -62,7 +62,7 @@ namespace OfficePrinter.Tests
                         {
                             FieldInfo fiText = fm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                             stcltModals.Add(fiText != null ? (string)fiText.GetValue(fm) : fm.Text + ":" + string.Join(" ", fm.Controls.Cast<Control>().Select(c => c.Text)));
-                            fm.Close();
+                            fm.DialogResult = DialogResult.OK;
                         }
                     };
                     tmModal.Start();

@@ -84,8 +84,10 @@ namespace OfficePrinter.Tests
             string stInner = TestFiles.Workbook(Directory.CreateDirectory(Path.Combine(stFolder, "sub")).FullName, "inner.xlsx", "内訳");
             OnUiThread(() =>
             {
+                Settings.Default.stCurrentPath = stFolder;
                 Form1 fm = Open();
-                SearchTyped(fm, stFolder);
+                Call(Field<cOfficePrintControl>(fm, "opc"), "bFolder_MouseClick", fm, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));//開く: フォルダ指定ダイアログを OK
+                WaitWorkers(fm);
                 TreeView tree = Tree(fm);
                 Assert.Equal(string.Join("\n", new[] { stBook, stDoc, stSlides }), string.Join("\n", Texts(tree.Nodes)));
                 Assert.Equal(new[] { "Sheet1", "集計" }, Texts(tree.Nodes[0].Nodes));
@@ -106,7 +108,9 @@ namespace OfficePrinter.Tests
                 SearchTyped(fm, Path.Combine(stFolder, "none"));
                 fm.Close();
             });
-            Assert.Equal(new[] { Settings.Default.stMsgdesignationErr }, stcltModals);
+            Assert.Equal(2, stcltModals.Count);
+            Assert.Contains(Settings.Default.stReqFolderDlg, stcltModals[0]);
+            Assert.Equal(Settings.Default.stMsgdesignationErr, stcltModals[1]);
         }
 
         [Fact]
