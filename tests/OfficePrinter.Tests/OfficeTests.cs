@@ -25,6 +25,7 @@ namespace OfficePrinter.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("OFFICE_STANDIN_LOG", null);
+            Directory.Delete(stFolder, true);
         }
 
         private string[] Log()
@@ -89,7 +90,7 @@ namespace OfficePrinter.Tests
                 Call(Field<cOfficePrintControl>(fm, "opc"), "bFolder_MouseClick", fm, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));//開く: フォルダ指定ダイアログを OK
                 WaitWorkers(fm);
                 TreeView tree = Tree(fm);
-                Assert.Equal(string.Join("\n", new[] { stBook, stDoc, stSlides }), string.Join("\n", Texts(tree.Nodes)));
+                Assert.Equal(new[] { stBook, stDoc, stSlides }, Texts(tree.Nodes));
                 Assert.Equal(new[] { "Sheet1", "集計" }, Texts(tree.Nodes[0].Nodes));
                 Assert.Equal(new[] { "report.doc" }, Texts(tree.Nodes[1].Nodes));
                 Assert.Equal(new[] { "slides.pptx" }, Texts(tree.Nodes[2].Nodes));
@@ -268,7 +269,7 @@ namespace OfficePrinter.Tests
                 Assert.True(opc.bInterrupt.Enabled);
                 opc.bInterrupt.PerformClick();
                 WaitWorkers(fm);
-                Assert.Equal(1, Tree(fm).Nodes.Count);//中止の前の1ファイルまで
+                Assert.Single(Tree(fm).Nodes);//中止の前の1ファイルまで
 
                 fm.CheckDragDropFiles(stFolder);
                 WaitWorkers(fm);
