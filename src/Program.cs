@@ -250,6 +250,8 @@ namespace OfficePrinter
                     Marshal.ReleaseComObject(oSheets);
                 if (oSheet != null && Marshal.IsComObject(oSheet))
                     Marshal.ReleaseComObject(oSheet);
+                oSheets = null;//解放したシートを finally で再び解放しない
+                oSheet = null;
 
             }
             catch (Exception ex)
@@ -315,6 +317,12 @@ namespace OfficePrinter
                 oWorkBook = null;
             }
 
+            if (this.oWorkBook != null && Marshal.IsComObject(this.oWorkBook))
+            {//引数と同じ名前のフィールド(開いたブック)の参照も解放する
+                Marshal.ReleaseComObject(this.oWorkBook);
+                this.oWorkBook = null;
+            }
+
             if (oWorkBooks != null && Marshal.IsComObject(oWorkBooks))
             {
                 Marshal.ReleaseComObject(oWorkBooks);
@@ -355,8 +363,11 @@ namespace OfficePrinter
                 Type thisType = typeof(CWorkbook);
                 System.Reflection.MethodInfo methodWorkbookBeforeClosed = thisType.GetMethod("WorkbookBeforeClosed");
                 Type delWORKBOOKBEFORECLOSE = oExcelAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Excel.AppEvents_WorkbookBeforeCloseEventHandler");
-                Delegate dWORKBOOKBEFORECLOSE = System.Delegate.CreateDelegate(delWORKBOOKBEFORECLOSE, this, methodWorkbookBeforeClosed);
-                ware.AddEventHandler(oExcelAplc, dWORKBOOKBEFORECLOSE);
+                if (ware != null && delWORKBOOKBEFORECLOSE != null)
+                {//遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
+                    Delegate dWORKBOOKBEFORECLOSE = System.Delegate.CreateDelegate(delWORKBOOKBEFORECLOSE, this, methodWorkbookBeforeClosed);
+                    ware.AddEventHandler(oExcelAplc, dWORKBOOKBEFORECLOSE);
+                }
 
                 oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
                 oExcelAplc.GetType().InvokeMember("UserControl", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });
@@ -366,6 +377,8 @@ namespace OfficePrinter
             catch (Exception exXlsx)
             {
                 MessageBox.Show(exXlsx.Message);
+                bool bCancel = false;//開けなかったブックと見えない Excel を、閉じた時と同じように解放して終了する
+                WorkbookBeforeClosed(null, ref bCancel);
             }
 
         }
@@ -494,8 +507,7 @@ namespace OfficePrinter
         public object RecvObject(String stFile)
         {
             object objPrt = null;
-            String stFileExt = Path.GetExtension(stFile);
-            nFileCode = ExtPatternCode[stFileExt];
+            nFileCode = RecvFileCode(stFile);
 
             switch (nFileCode)
             {
@@ -519,8 +531,11 @@ namespace OfficePrinter
 
         public int RecvFileCode(String stFile)
         {
-            String stFileExt = Path.GetExtension(stFile);
-            nFileCode = ExtPatternCode[stFileExt];
+            String stFileExt = Path.GetExtension(stFile).ToLower();//大文字の拡張子も同じ種類
+            if (!ExtPatternCode.TryGetValue(stFileExt, out nFileCode))
+            {//辞書に無い拡張子(マクロ有効、バイナリなど)は印刷する種類ではない
+                nFileCode = -1;
+            }
             return nFileCode;
         }
 

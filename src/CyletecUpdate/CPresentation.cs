@@ -491,10 +491,14 @@ namespace OfficePrinter
 
                 Type typeHandler = oPwPtAplc.GetType().Assembly.GetType( "Microsoft.Office.Interop.PowerPoint.EApplication_PresentationCloseEventHandler" );
 
-                Delegate del = Delegate.CreateDelegate( typeHandler, this, methSender );
+                //遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
+                if( eHandler != null && typeHandler != null )
+                {
+                    Delegate del = Delegate.CreateDelegate( typeHandler, this, methSender );
 
-                //イベントハンドラの登録
-                eHandler.AddEventHandler( oPwPtAplc, del );
+                    //イベントハンドラの登録
+                    eHandler.AddEventHandler( oPwPtAplc, del );
+                }
 
                //プレゼンテーション、プレゼンテーションコレクションの参照を解放する
                if( oPresentation != null && Marshal.IsComObject(oPresentation) )

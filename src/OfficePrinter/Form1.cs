@@ -83,6 +83,7 @@ namespace OfficePrinter
         ToolStripControlHost tschUserControl1;
         StringCollection stcltDetectFileNames;
         StringCollection stcltDetectSheetName;
+        StringCollection stcltPendingFiles = new StringCollection();//検索中に渡されたフォルダ、ファイル(検索が終わってから加える)
 
         public Form1()//初期処理
         {
@@ -197,25 +198,30 @@ namespace OfficePrinter
                 {
                     node.Checked = e.Node.Checked;
                 }               
-                //ノード数を数える
-                nNodeCount = CheckNodeCount();
+                //チェックしたノード数を数える(nNodeCount はシート数の累計なので使わない)
+                int nCheckNodeCnt = CheckNodeCount();
                 //ノード数による印刷ボタンの使用許可を決める
-                if (nNodeCount == 0)
+                if (nCheckNodeCnt == 0)
                 {//ノード数が０の時
                     ChangeCheckPrint(false);
                     ChangeCheckAllNodeCheck(true);
                     ChangeCheckAllNodeNotCheck(false);
                 }
-                else if (nNodeCount > 0)
+                else if (nCheckNodeCnt > 0)
                 {//ノード数が１以上の時
                     ChangeCheckPrint(true);
-                    if (nNodeCount == nDefaultNodeExpnasion)
+                    if (nCheckNodeCnt == nDefaultNodeExpnasion)
                     {//ノード数とデフォルトで展開がされているノードの差し引き
                         ChangeCheckAllNodeCheck(false);
                         ChangeCheckAllNodeNotCheck(true);
                     }
+                    else
+                    {//一部だけチェックされている時は全選択も全解除もできる
+                        ChangeCheckAllNodeCheck(true);
+                        ChangeCheckAllNodeNotCheck(true);
+                    }
                 }
-                StatusbCheckNodeCnt.Text = nNodeCount.ToString();
+                StatusbCheckNodeCnt.Text = nCheckNodeCnt.ToString();
             }
             catch (Exception exc)
             {
@@ -265,7 +271,10 @@ namespace OfficePrinter
                         || info.Location == TreeViewHitTestLocations.Image)
                     {
                         FileInfo fInfo = new FileInfo(info.Node.Text);
-                        info.Node.ToolTipText = "ファイル更新日時:" + System.IO.File.GetLastWriteTime(info.Node.Text) + "\nサイズ:" + (fInfo.Length / 1024).ToString() + "KB";
+                        if (fInfo.Exists)
+                        {//消されたり移されたりしたファイルにはサイズが無い
+                            info.Node.ToolTipText = "ファイル更新日時:" + System.IO.File.GetLastWriteTime(info.Node.Text) + "\nサイズ:" + (fInfo.Length / 1024).ToString() + "KB";
+                        }
                     }
                 }
             }
@@ -277,11 +286,11 @@ namespace OfficePrinter
             {
                 if (e.Button == MouseButtons.Right && !bgSrchFile.IsBusy)
                 {
+                    treeView1.SelectedNode = treeView1.GetNodeAt(e.X, e.Y);//右クリックしたノードで判定する
                     if (treeView1.SelectedNode != null)
                     {
                         if (treeView1.SelectedNode.Checked)
                         {
-                            treeView1.SelectedNode = treeView1.GetNodeAt(e.X, e.Y);
                             treeView1.SelectedNode.SelectedImageIndex = treeView1.SelectedNode.ImageIndex;
                             CPrinter obj = new CPrinter();
                             if (treeView1.SelectedNode.Parent != null)
@@ -792,7 +801,7 @@ namespace OfficePrinter
                 {
                     TreeNode tnChild = new TreeNode(stSheetName);
                     CPrinter objChild = new CPrinter();
-                    _obj = pt.RecvObject(stSheetName);
+                    _obj = pt.RecvObject(stFile);//シートはファイルの種類で印刷する(シート名の "." は拡張子ではない)
                     tnChild.ImageIndex = 3;
                     objChild = (CPrinter)_obj;
                     objChild.StFileName = stFile;
@@ -917,7 +926,7 @@ namespace OfficePrinter
             {
                 TreeNode tnChild = new TreeNode(stSheetName);
                 CPrinter objChild = new CPrinter();
-                object _obj = pt.RecvObject(stSheetName);
+                object _obj = pt.RecvObject(stFile);//シートはファイルの種類で印刷する(シート名の "." は拡張子ではない)
                 tnChild.ImageIndex = 3;
                 objChild = (CPrinter)_obj;
                 objChild.StFileName = stFile;
@@ -972,6 +981,10 @@ namespace OfficePrinter
                     {
                         CPrinter obj = new CPrinter();
                         object _obj = pt.RecvObject(stFile);
+                        if (_obj == null)
+                        {//印刷できない種類のファイル(ワイルドカードで見つかった他の拡張子)は加えない
+                            continue;
+                        }
                         obj = (CPrinter)_obj;
                         obj.StFileName = stFile;
                         obj.StSheetName = stFile;
@@ -1010,7 +1023,14 @@ namespace OfficePrinter
             opc.bInterrupt.Enabled = false;
             if (e.Cancelled)
             {
+                stcltPendingFiles.Clear();//中止した時は待っているフォルダ、ファイルも加えない
                 MessageBox.Show(Properties.Settings.Default.stMsgSrchInterrupt, Properties.Settings.Default.stAplcName, MessageBoxButtons.OK, MessageBoxIcon.None);
+            }
+            while (stcltPendingFiles.Count > 0 && !bgSrchFile.IsBusy)
+            {//検索中に渡されたフォルダ、ファイルを順に加える
+                string stFile = stcltPendingFiles[0];
+                stcltPendingFiles.RemoveAt(0);
+                CheckDragDropFiles(stFile);
             }
         }
 
@@ -1069,6 +1089,7 @@ namespace OfficePrinter
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
+                throw;//印刷の終了を知らせず、エラーとして完了させる
             }
         }
 
@@ -1103,6 +1124,7 @@ namespace OfficePrinter
         {
             VersionDialog version = new VersionDialog();
             version.ShowDialog();
+            version.Dispose();
         }
 
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
@@ -1159,7 +1181,11 @@ namespace OfficePrinter
         {
             try
             {
-                if (Directory.Exists(stFile))
+                if (bgSrchFile.IsBusy)
+                {//検索中は検索のコレクションとオブジェクトの並びを変えないよう、検索が終わってから加える
+                    stcltPendingFiles.Add(stFile);
+                }
+                else if (Directory.Exists(stFile))
                 {
                     CmbFilePath.Text = stFile;
                     Properties.Settings.Default.stCurrentPath = stFile;

@@ -264,7 +264,7 @@ namespace OfficePrinter
             this.bCheckPrintPreview.TabIndex = 15;
             this.bCheckPrintPreview.Text = "印刷プレビューを表示して印刷(※PowerPoint除く)";
             this.bCheckPrintPreview.UseVisualStyleBackColor = true;
-            this.bCheckPrintPreview.MouseClick += new System.Windows.Forms.MouseEventHandler(this.bCheckPrintPreview_MouseClick);
+            this.bCheckPrintPreview.Click += new System.EventHandler(this.bCheckPrintPreview_MouseClick);
             // 
             // groupBox1
             // 
@@ -585,7 +585,7 @@ namespace OfficePrinter
         /// <summary>
         /// 印刷プレビューのチェック状態を取得
         /// </summary>
-        private void bCheckPrintPreview_MouseClick(object sender, MouseEventArgs e)
+        private void bCheckPrintPreview_MouseClick(object sender, EventArgs e)
         {
             fm1.ChangeCheckPrintPreview(bCheckPrintPreview.Checked);
         }
@@ -602,7 +602,7 @@ namespace OfficePrinter
                 {
                     this.CmbPrinter.Items.Add(item);
                 }
-                this.CmbPrinter.SelectedIndex = this.CmbPrinter.FindString(Properties.Settings.Default.stCmbPrinterName);
+                this.CmbPrinter.SelectedIndex = this.CmbPrinter.FindStringExact(Properties.Settings.Default.stCmbPrinterName);//前方一致では名前の長い別のプリンタを選ぶ
             }
             catch (System.Exception ex)
             {

@@ -480,8 +480,11 @@ namespace OfficePrinter
                             this.oMissing
                         }));
                         System.Type type1 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        Delegate d1 = Delegate.CreateDelegate(type1, (object)this, method);
-                        eventInfo.AddEventHandler(this.oWordAplc, d1);
+                        if (eventInfo != null && type1 != null)
+                        {//遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
+                            Delegate d1 = Delegate.CreateDelegate(type1, (object)this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, d1);
+                        }
                         break;
                     case "12.0":
                         this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
@@ -504,8 +507,11 @@ namespace OfficePrinter
                             this.oMissing
                         }));
                         System.Type type2 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        Delegate d2 = Delegate.CreateDelegate(type2, (object)this, method);
-                        eventInfo.AddEventHandler(this.oWordAplc, d2);
+                        if (eventInfo != null && type2 != null)
+                        {
+                            Delegate d2 = Delegate.CreateDelegate(type2, (object)this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, d2);
+                        }
                         break;
                     case "11.0":
                         this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
@@ -528,8 +534,11 @@ namespace OfficePrinter
                             this.oMissing
                         }));
                         System.Type type3 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        Delegate d3 = Delegate.CreateDelegate(type3, (object)this, method);
-                        eventInfo.AddEventHandler(this.oWordAplc, d3);
+                        if (eventInfo != null && type3 != null)
+                        {
+                            Delegate d3 = Delegate.CreateDelegate(type3, (object)this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, d3);
+                        }
                         break;
                     case "10.0":
                         this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
@@ -551,8 +560,11 @@ namespace OfficePrinter
                             this.oMissing
                         }));
                         System.Type type4 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents3_DocumentBeforeCloseEventHandler");
-                        Delegate d4 = Delegate.CreateDelegate(type4, (object)this, method);
-                        eventInfo.AddEventHandler(this.oWordAplc, d4);
+                        if (eventInfo != null && type4 != null)
+                        {
+                            Delegate d4 = Delegate.CreateDelegate(type4, (object)this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, d4);
+                        }
                         break;
                     case "9.0":
                         this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
@@ -571,8 +583,11 @@ namespace OfficePrinter
                             this.oMissing
                         }));
                         System.Type type5 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents2_DocumentBeforeCloseEventHandler");
-                        Delegate d5 = Delegate.CreateDelegate(type5, (object)this, method);
-                        eventInfo.AddEventHandler(this.oWordAplc, d5);
+                        if (eventInfo != null && type5 != null)
+                        {
+                            Delegate d5 = Delegate.CreateDelegate(type5, (object)this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, d5);
+                        }
                         break;
                     default:
                         MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");

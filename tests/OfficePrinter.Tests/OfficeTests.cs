@@ -78,7 +78,7 @@ namespace OfficePrinter.Tests
         [Fact]
         public void Job2_FolderSearchListsSheetsAndDocuments()
         {
-            string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "集計");
+            string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "集計", "2024.04");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
             string stSlides = TestFiles.Pptx(stFolder, "slides.pptx", 2);
             File.WriteAllText(Path.Combine(stFolder, "~$book.xls"), "owner");
@@ -91,7 +91,7 @@ namespace OfficePrinter.Tests
                 WaitWorkers(fm);
                 TreeView tree = Tree(fm);
                 Assert.Equal(new[] { stBook, stDoc, stSlides }, Texts(tree.Nodes));
-                Assert.Equal(new[] { "Sheet1", "集計" }, Texts(tree.Nodes[0].Nodes));
+                Assert.Equal(new[] { "Sheet1", "集計", "2024.04" }, Texts(tree.Nodes[0].Nodes));//"." のあるシート名も拡張子とみなさない
                 Assert.Equal(new[] { "report.doc" }, Texts(tree.Nodes[1].Nodes));
                 Assert.Equal(new[] { "slides.pptx" }, Texts(tree.Nodes[2].Nodes));
                 Assert.Equal(new[] { 0, 1, 2 }, tree.Nodes.Cast<TreeNode>().Select(node => node.ImageIndex));
@@ -117,7 +117,7 @@ namespace OfficePrinter.Tests
         [Fact]
         public void Job3_WildcardSearch()
         {
-            TestFiles.Workbook(stFolder, "book.xls", "Sheet1");
+            string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
             OnUiThread(() =>
             {
@@ -132,6 +132,14 @@ namespace OfficePrinter.Tests
                 Assert.Equal(new[] { stDoc }, Texts(Tree(fm).Nodes));
                 Assert.Equal(new[] { "report.doc" }, Texts(Tree(fm).Nodes[0].Nodes));
                 Assert.Equal("*.doc", Settings.Default.stWildCard);
+
+                //大文字の拡張子は同じ種類、辞書に無い拡張子は加えない
+                string stUpper = TestFiles.Doc(stFolder, "MEMO.DOC");
+                File.WriteAllText(Path.Combine(stFolder, "notes.txt"), "notes");
+                Click(fm, "menuDeltNodes");
+                tbSearchFile.Text = "*";
+                SearchTyped(fm, stFolder);
+                Assert.Equal(new[] { stUpper, stBook, stDoc }, Texts(Tree(fm).Nodes).OrderBy(st => st, StringComparer.Ordinal));
                 fm.Close();
             });
             Assert.Empty(stcltModals);
@@ -152,6 +160,17 @@ namespace OfficePrinter.Tests
                 Assert.Equal(new[] { "slides.ppt" }, Texts(tree.Nodes[1].Nodes));
                 Assert.Empty(tree.Nodes[2].Nodes);//ブックでないファイルはシート無し
                 Assert.Equal("3", Status(fm, "StatusbNodeCount"));
+
+                //2つのフォルダとファイルを一度に渡すと、検索が終わるのを待って順に加える
+                string stBookA = TestFiles.Workbook(Directory.CreateDirectory(Path.Combine(stFolder, "A")).FullName, "a.xls", "Sheet1");
+                string stBookB = TestFiles.Workbook(Directory.CreateDirectory(Path.Combine(stFolder, "B")).FullName, "b.xls", "Sheet1");
+                Click(fm, "menuDeltNodes");
+                fm.CheckDragDropFiles(Path.GetDirectoryName(stBookA));
+                fm.CheckDragDropFiles(Path.GetDirectoryName(stBookB));
+                fm.CheckDragDropFiles(stBook);
+                WaitWorkers(fm);
+                Assert.Equal(new[] { stBookA, stBookB, stBook }, Texts(tree.Nodes));
+                Assert.Equal(new[] { "表紙", "明細" }, Texts(tree.Nodes[2].Nodes));
                 fm.Close();
             });
             Assert.Single(stcltModals);//ブックでないファイルの例外メッセージ
@@ -217,6 +236,15 @@ namespace OfficePrinter.Tests
                 Assert.False(RightClick(fm, tnSheet2).Items["ctMenuDecCopies"].Enabled);
                 Field<ContextMenuStrip>(fm, "contextMenuStrip").Close();
                 Assert.Equal("Sheet1", Tree(fm).Nodes[1].Nodes[0].Text);
+
+                //チェックした後に加えたファイルのシートも、そのシートの部数を変える
+                fm.CheckDragDropFiles(stDoc);
+                fm.CheckDragDropFiles(stBook);
+                Tree(fm).ExpandAll();
+                TreeNode tnLast = Tree(fm).Nodes[3].Nodes[1];
+                tnLast.Checked = true;
+                ClickMenu(RightClick(fm, tnLast), "ctMenuIncCopies");
+                Assert.Equal("Sheet2[2]", tnLast.Text);
                 fm.Close();
             });
             Assert.Empty(stcltModals);
@@ -344,6 +372,9 @@ namespace OfficePrinter.Tests
 
                 Call(fm, "treeView1_MouseMove", Tree(fm), new MouseEventArgs(MouseButtons.None, 0, tnBook.Bounds.X + 2, tnBook.Bounds.Y + 2, 0));
                 Assert.Equal("ファイル更新日時:" + new DateTime(2026, 4, 1, 9, 30, 0) + "\nサイズ:" + stSize, tnBook.ToolTipText);
+
+                File.Delete(stBook);//消したファイルに重ねても落ちない
+                Call(fm, "treeView1_MouseMove", Tree(fm), new MouseEventArgs(MouseButtons.None, 0, tnBook.Bounds.X + 2, tnBook.Bounds.Y + 2, 0));
                 fm.Close();
             });
             Assert.Empty(stcltModals);
