@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -11,8 +10,8 @@ namespace OfficePrinter
     {
         private System.Type tClassType;
         private object oMissing = System.Reflection.Missing.Value;
-        private object oTr = (object)true;
-        private object oFa = (object)false;
+        private object oTr = true;
+        private object oFa = false;
         private object oWordAplc;
         private object oDocuments;
         private object oWordDoc;
@@ -24,19 +23,19 @@ namespace OfficePrinter
             StringCollection stringCollection = new StringCollection();
             try
             {
-                object objectValue = RuntimeHelpers.GetObjectValue((object)stFileName);
-                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
-                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                object objectValue = stFileName;
+                this.oWordAplc = Activator.CreateInstance(this.tClassType);
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                 {
-                    (object) false
+                    false
                 });
-                this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
-                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                this.oDocuments = this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, null, this.oWordAplc, null);
+                this.oVersion = this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, this.oWordAplc, null);
                 string stVersion = this.oVersion.ToString();
                 switch (stVersion)
                 {
                     case "14.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -54,10 +53,10 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         break;
                     case "12.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -75,10 +74,10 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         break;
                     case "11.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -96,10 +95,10 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         break;
                     case "10.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
                             objectValue,
                             this.oMissing,
@@ -116,10 +115,10 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         break;
                     case "9.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
                             objectValue,
                             this.oMissing,
@@ -133,13 +132,13 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         break;
                     default:
                         MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
                         break;
                 }
-                object objectValue1 = RuntimeHelpers.GetObjectValue(this.oWordDoc.GetType().InvokeMember("Name", BindingFlags.GetProperty, (Binder)null, this.oWordDoc, (object[])null));
+                object objectValue1 = this.oWordDoc.GetType().InvokeMember("Name", BindingFlags.GetProperty, null, this.oWordDoc, null);
                 string str = (string)objectValue1;
                 stringCollection.Add(str);
                 return stringCollection;
@@ -154,7 +153,7 @@ namespace OfficePrinter
             {
                 if (this.oWordDoc != null && Marshal.IsComObject(this.oWordDoc))
                 {
-                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, (Binder)null, this.oWordDoc, new object[3]
+                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, this.oWordDoc, new object[3]
                     {
                         this.oFa,
                         this.oMissing,
@@ -170,7 +169,7 @@ namespace OfficePrinter
                 }
                 if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
                 {
-                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, this.oWordAplc, new object[3]
                     {
                         this.oFa,
                         this.oMissing,
@@ -187,12 +186,12 @@ namespace OfficePrinter
             try
             {
                 this.tClassType = CPrinter.GetAplcType("Word.Application");
-                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
-                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                this.oWordAplc = Activator.CreateInstance(this.tClassType);
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                 {
-                    (object) false
+                    false
                 });
-                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                this.oVersion = this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, this.oWordAplc, null);
                 return this.oVersion.ToString();
             }
             catch (Exception ex)
@@ -204,7 +203,7 @@ namespace OfficePrinter
             {
                 if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
                 {
-                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, this.oWordAplc, new object[3]
                     {
                         this.oFa,
                         this.oMissing,
@@ -222,21 +221,21 @@ namespace OfficePrinter
             {
                 this.tClassType = CPrinter.GetAplcType("Word.Application");
                 int NSheetNumber = this.NSheetNumber;
-                object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
+                object objectValue = this.StFileName;
                 if (NSheetNumber == 1)
                 {
-                    this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
-                    this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                    this.oWordAplc = Activator.CreateInstance(this.tClassType);
+                    this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                     {
-                        (object) true
+                        true
                     });
-                    this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
-                    this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                    this.oDocuments = this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, null, this.oWordAplc, null);
+                    this.oVersion = this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, this.oWordAplc, null);
                     string stVersion = this.oVersion.ToString();
                     switch (stVersion)
                     {
                         case "14.0":
-                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
                                 objectValue,
                                 this.oMissing,
@@ -254,10 +253,10 @@ namespace OfficePrinter
                                 this.oMissing,
                                 this.oMissing,
                                 this.oMissing
-                            }));
+                            });
                             break;
                         case "12.0":
-                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
                                 objectValue,
                                 this.oMissing,
@@ -275,10 +274,10 @@ namespace OfficePrinter
                                 this.oMissing,
                                 this.oMissing,
                                 this.oMissing
-                            }));
+                            });
                             break;
                         case "11.0":
-                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                            this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
                                 objectValue,
                                 this.oMissing,
@@ -296,10 +295,10 @@ namespace OfficePrinter
                                 this.oMissing,
                                 this.oMissing,
                                 this.oMissing
-                            }));
+                            });
                             break;
                         case "10.0":
-                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                            this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                             {
                                 objectValue,
                                 this.oMissing,
@@ -316,10 +315,10 @@ namespace OfficePrinter
                                 this.oMissing,
                                 this.oMissing,
                                 this.oMissing
-                            }));
+                            });
                             break;
                         case "9.0":
-                            this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                            this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                             {
                                 objectValue,
                                 this.oMissing,
@@ -333,20 +332,20 @@ namespace OfficePrinter
                                 this.oMissing,
                                 this.oMissing,
                                 this.oMissing
-                            }));
+                            });
                             break;
                         default:
                             MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
                             break;
                     }
-                    this.oWordAplc.GetType().InvokeMember("PrintPreview", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                    this.oWordAplc.GetType().InvokeMember("PrintPreview", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                     {
-                        (object) bPrintEdit
+                        bPrintEdit
                     });
-                    object objectValue1 = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Options", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
-                    objectValue1.GetType().InvokeMember("PrintBackground", BindingFlags.SetProperty, (Binder)null, objectValue1, new object[1]
+                    object objectValue1 = this.oWordAplc.GetType().InvokeMember("Options", BindingFlags.GetProperty, null, this.oWordAplc, null);
+                    objectValue1.GetType().InvokeMember("PrintBackground", BindingFlags.SetProperty, null, objectValue1, new object[1]
                     {
-                        (object) false
+                        false
                     });
                     this.SetPrint(ref this.oWordDoc);
                 }
@@ -355,7 +354,7 @@ namespace OfficePrinter
             {
                 if (this.oWordDoc != null && Marshal.IsComObject(this.oWordDoc))
                 {
-                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, (Binder)null, this.oWordDoc, new object[3]
+                    this.oWordDoc.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, this.oWordDoc, new object[3]
                     {
                         this.oFa,
                         this.oMissing,
@@ -371,7 +370,7 @@ namespace OfficePrinter
                 }
                 if (this.oWordAplc != null && Marshal.IsComObject(this.oWordAplc))
                 {
-                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+                    this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, this.oWordAplc, new object[3]
                     {
                         this.oFa,
                         this.oMissing,
@@ -387,8 +386,8 @@ namespace OfficePrinter
         {
             try
             {
-                object objectValue = RuntimeHelpers.GetObjectValue((object)this.NFileCopies);
-                oWordDoc.GetType().InvokeMember("PrintOut", BindingFlags.InvokeMethod, (Binder)null, oWordDoc, new object[18]
+                object objectValue = this.NFileCopies;
+                oWordDoc.GetType().InvokeMember("PrintOut", BindingFlags.InvokeMethod, null, oWordDoc, new object[18]
                 {
                     this.oMissing,
                     this.oMissing,
@@ -430,7 +429,7 @@ namespace OfficePrinter
             }
             if (this.oWordAplc == null || !Marshal.IsComObject(this.oWordAplc))
                 return;
-            this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, (Binder)null, this.oWordAplc, new object[3]
+            this.oWordAplc.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, this.oWordAplc, new object[3]
             {
         this.oFa,
         this.oMissing,
@@ -443,24 +442,24 @@ namespace OfficePrinter
         public override void OpenFile()
         {
             this.tClassType = CPrinter.GetAplcType("Word.Application");
-            object objectValue = RuntimeHelpers.GetObjectValue((object)this.StFileName);
+            object objectValue = this.StFileName;
             try
             {
-                this.oWordAplc = RuntimeHelpers.GetObjectValue(Activator.CreateInstance(this.tClassType));
+                this.oWordAplc = Activator.CreateInstance(this.tClassType);
                 EventInfo eventInfo = this.oWordAplc.GetType().GetEvent("DocumentBeforeClose");
                 System.Type type = typeof(cDocument);
                 MethodInfo method = type.GetMethod(nameof(DocumentBeforeClose));
-                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, (Binder)null, this.oWordAplc, new object[1]
+                this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                 {
-                    (object) true
+                    true
                 });
-                this.oDocuments = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
-                this.oVersion = RuntimeHelpers.GetObjectValue(this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, (Binder)null, this.oWordAplc, (object[])null));
+                this.oDocuments = this.oWordAplc.GetType().InvokeMember("Documents", BindingFlags.GetProperty, null, this.oWordAplc, null);
+                this.oVersion = this.oWordAplc.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, this.oWordAplc, null);
                 string stVersion = this.oVersion.ToString();
                 switch (stVersion)
                 {
                     case "14.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -478,16 +477,16 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         System.Type type1 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
                         if (eventInfo != null && type1 != null)
                         {//遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
-                            Delegate d1 = Delegate.CreateDelegate(type1, (object)this, method);
+                            Delegate d1 = Delegate.CreateDelegate(type1, this, method);
                             eventInfo.AddEventHandler(this.oWordAplc, d1);
                         }
                         break;
                     case "12.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -505,16 +504,16 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         System.Type type2 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
                         if (eventInfo != null && type2 != null)
                         {
-                            Delegate d2 = Delegate.CreateDelegate(type2, (object)this, method);
+                            Delegate d2 = Delegate.CreateDelegate(type2, this, method);
                             eventInfo.AddEventHandler(this.oWordAplc, d2);
                         }
                         break;
                     case "11.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[16]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
                             objectValue,
                             this.oMissing,
@@ -532,16 +531,16 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         System.Type type3 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
                         if (eventInfo != null && type3 != null)
                         {
-                            Delegate d3 = Delegate.CreateDelegate(type3, (object)this, method);
+                            Delegate d3 = Delegate.CreateDelegate(type3, this, method);
                             eventInfo.AddEventHandler(this.oWordAplc, d3);
                         }
                         break;
                     case "10.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[15]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
                             objectValue,
                             this.oMissing,
@@ -558,16 +557,16 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         System.Type type4 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents3_DocumentBeforeCloseEventHandler");
                         if (eventInfo != null && type4 != null)
                         {
-                            Delegate d4 = Delegate.CreateDelegate(type4, (object)this, method);
+                            Delegate d4 = Delegate.CreateDelegate(type4, this, method);
                             eventInfo.AddEventHandler(this.oWordAplc, d4);
                         }
                         break;
                     case "9.0":
-                        this.oWordDoc = RuntimeHelpers.GetObjectValue(this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, (Binder)null, this.oDocuments, new object[12]
+                        this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
                             objectValue,
                             this.oMissing,
@@ -581,11 +580,11 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing,
                             this.oMissing
-                        }));
+                        });
                         System.Type type5 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents2_DocumentBeforeCloseEventHandler");
                         if (eventInfo != null && type5 != null)
                         {
-                            Delegate d5 = Delegate.CreateDelegate(type5, (object)this, method);
+                            Delegate d5 = Delegate.CreateDelegate(type5, this, method);
                             eventInfo.AddEventHandler(this.oWordAplc, d5);
                         }
                         break;
