@@ -20,10 +20,10 @@ namespace OfficePrinter
         public override StringCollection GetSheetNames(string stFileName)
         {
             this.tClassType = CPrinter.GetAplcType("Word.Application");
-            StringCollection stringCollection = new StringCollection();
+            StringCollection scSheetNames = new StringCollection();
             try
             {
-                object objectValue = stFileName;
+                object oFileName = stFileName;
                 this.oWordAplc = Activator.CreateInstance(this.tClassType);
                 this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                 {
@@ -37,7 +37,7 @@ namespace OfficePrinter
                     case "14.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -58,7 +58,7 @@ namespace OfficePrinter
                     case "12.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -79,7 +79,7 @@ namespace OfficePrinter
                     case "11.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -100,7 +100,7 @@ namespace OfficePrinter
                     case "10.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -120,7 +120,7 @@ namespace OfficePrinter
                     case "9.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -138,16 +138,16 @@ namespace OfficePrinter
                         MessageBox.Show("対象バージョン(2007/2003/2002/2000）以外のバージョンです");
                         break;
                 }
-                object objectValue1 = this.oWordDoc.GetType().InvokeMember("Name", BindingFlags.GetProperty, null, this.oWordDoc, null);
-                string str = (string)objectValue1;
-                stringCollection.Add(str);
-                return stringCollection;
+                object oDocName = this.oWordDoc.GetType().InvokeMember("Name", BindingFlags.GetProperty, null, this.oWordDoc, null);
+                string stDocName = (string)oDocName;
+                scSheetNames.Add(stDocName);
+                return scSheetNames;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                stringCollection.Clear();
-                return stringCollection;
+                scSheetNames.Clear();
+                return scSheetNames;
             }
             finally
             {
@@ -220,9 +220,9 @@ namespace OfficePrinter
             try
             {
                 this.tClassType = CPrinter.GetAplcType("Word.Application");
-                int NSheetNumber = this.NSheetNumber;
-                object objectValue = this.StFileName;
-                if (NSheetNumber == 1)
+                int nSheetNumber = this.NSheetNumber;
+                object oFileName = this.StFileName;
+                if (nSheetNumber == 1)
                 {
                     this.oWordAplc = Activator.CreateInstance(this.tClassType);
                     this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
@@ -237,7 +237,7 @@ namespace OfficePrinter
                         case "14.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                objectValue,
+                                oFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -258,7 +258,7 @@ namespace OfficePrinter
                         case "12.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                objectValue,
+                                oFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -279,7 +279,7 @@ namespace OfficePrinter
                         case "11.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                objectValue,
+                                oFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -300,7 +300,7 @@ namespace OfficePrinter
                         case "10.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                             {
-                                objectValue,
+                                oFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -320,7 +320,7 @@ namespace OfficePrinter
                         case "9.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                             {
-                                objectValue,
+                                oFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -342,8 +342,8 @@ namespace OfficePrinter
                     {
                         bPrintEdit
                     });
-                    object objectValue1 = this.oWordAplc.GetType().InvokeMember("Options", BindingFlags.GetProperty, null, this.oWordAplc, null);
-                    objectValue1.GetType().InvokeMember("PrintBackground", BindingFlags.SetProperty, null, objectValue1, new object[1]
+                    object oOptions = this.oWordAplc.GetType().InvokeMember("Options", BindingFlags.GetProperty, null, this.oWordAplc, null);
+                    oOptions.GetType().InvokeMember("PrintBackground", BindingFlags.SetProperty, null, oOptions, new object[1]
                     {
                         false
                     });
@@ -386,7 +386,7 @@ namespace OfficePrinter
         {
             try
             {
-                object objectValue = this.NFileCopies;
+                object oCopies = this.NFileCopies;
                 oWordDoc.GetType().InvokeMember("PrintOut", BindingFlags.InvokeMethod, null, oWordDoc, new object[18]
                 {
                     this.oMissing,
@@ -396,7 +396,7 @@ namespace OfficePrinter
                     this.oMissing,
                     this.oMissing,
                     this.oMissing,
-                    objectValue,
+                    oCopies,
                     this.oMissing,
                     this.oMissing,
                     this.oMissing,
@@ -442,7 +442,7 @@ namespace OfficePrinter
         public override void OpenFile()
         {
             this.tClassType = CPrinter.GetAplcType("Word.Application");
-            object objectValue = this.StFileName;
+            object oFileName = this.StFileName;
             try
             {
                 this.oWordAplc = Activator.CreateInstance(this.tClassType);
@@ -461,7 +461,7 @@ namespace OfficePrinter
                     case "14.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -478,17 +478,17 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing
                         });
-                        System.Type type1 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        if (eventInfo != null && type1 != null)
+                        System.Type typeHandler14 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        if (eventInfo != null && typeHandler14 != null)
                         {//遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
-                            Delegate d1 = Delegate.CreateDelegate(type1, this, method);
-                            eventInfo.AddEventHandler(this.oWordAplc, d1);
+                            Delegate dHandler14 = Delegate.CreateDelegate(typeHandler14, this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, dHandler14);
                         }
                         break;
                     case "12.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -505,17 +505,17 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing
                         });
-                        System.Type type2 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        if (eventInfo != null && type2 != null)
+                        System.Type typeHandler12 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        if (eventInfo != null && typeHandler12 != null)
                         {
-                            Delegate d2 = Delegate.CreateDelegate(type2, this, method);
-                            eventInfo.AddEventHandler(this.oWordAplc, d2);
+                            Delegate dHandler12 = Delegate.CreateDelegate(typeHandler12, this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, dHandler12);
                         }
                         break;
                     case "11.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -532,17 +532,17 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing
                         });
-                        System.Type type3 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
-                        if (eventInfo != null && type3 != null)
+                        System.Type typeHandler11 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents4_DocumentBeforeCloseEventHandler");
+                        if (eventInfo != null && typeHandler11 != null)
                         {
-                            Delegate d3 = Delegate.CreateDelegate(type3, this, method);
-                            eventInfo.AddEventHandler(this.oWordAplc, d3);
+                            Delegate dHandler11 = Delegate.CreateDelegate(typeHandler11, this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, dHandler11);
                         }
                         break;
                     case "10.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -558,17 +558,17 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing
                         });
-                        System.Type type4 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents3_DocumentBeforeCloseEventHandler");
-                        if (eventInfo != null && type4 != null)
+                        System.Type typeHandler10 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents3_DocumentBeforeCloseEventHandler");
+                        if (eventInfo != null && typeHandler10 != null)
                         {
-                            Delegate d4 = Delegate.CreateDelegate(type4, this, method);
-                            eventInfo.AddEventHandler(this.oWordAplc, d4);
+                            Delegate dHandler10 = Delegate.CreateDelegate(typeHandler10, this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, dHandler10);
                         }
                         break;
                     case "9.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
-                            objectValue,
+                            oFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -581,11 +581,11 @@ namespace OfficePrinter
                             this.oMissing,
                             this.oMissing
                         });
-                        System.Type type5 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents2_DocumentBeforeCloseEventHandler");
-                        if (eventInfo != null && type5 != null)
+                        System.Type typeHandler9 = this.oWordAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Word.ApplicationEvents2_DocumentBeforeCloseEventHandler");
+                        if (eventInfo != null && typeHandler9 != null)
                         {
-                            Delegate d5 = Delegate.CreateDelegate(type5, this, method);
-                            eventInfo.AddEventHandler(this.oWordAplc, d5);
+                            Delegate dHandler9 = Delegate.CreateDelegate(typeHandler9, this, method);
+                            eventInfo.AddEventHandler(this.oWordAplc, dHandler9);
                         }
                         break;
                     default:
