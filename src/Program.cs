@@ -359,14 +359,14 @@ namespace OfficePrinter
                     oWorkBook = oWorkBooks.GetType().InvokeMember("Open", System.Reflection.BindingFlags.InvokeMethod, null, oWorkBooks, new Object[] { stTempFilePath, Type.Missing, true, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing });
                 }
 
-                System.Reflection.EventInfo ware = oExcelAplc.GetType().GetEvent("WorkbookBeforeClose");
+                System.Reflection.EventInfo eWorkbookBeforeClose = oExcelAplc.GetType().GetEvent("WorkbookBeforeClose");
                 Type thisType = typeof(CWorkbook);
                 System.Reflection.MethodInfo methodWorkbookBeforeClosed = thisType.GetMethod("WorkbookBeforeClosed");
                 Type delWORKBOOKBEFORECLOSE = oExcelAplc.GetType().Assembly.GetType("Microsoft.Office.Interop.Excel.AppEvents_WorkbookBeforeCloseEventHandler");
-                if (ware != null && delWORKBOOKBEFORECLOSE != null)
+                if (eWorkbookBeforeClose != null && delWORKBOOKBEFORECLOSE != null)
                 {//遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
                     Delegate dWORKBOOKBEFORECLOSE = System.Delegate.CreateDelegate(delWORKBOOKBEFORECLOSE, this, methodWorkbookBeforeClosed);
-                    ware.AddEventHandler(oExcelAplc, dWORKBOOKBEFORECLOSE);
+                    eWorkbookBeforeClose.AddEventHandler(oExcelAplc, dWORKBOOKBEFORECLOSE);
                 }
 
                 oExcelAplc.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, oExcelAplc, new Object[] { true });

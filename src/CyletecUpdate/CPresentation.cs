@@ -239,7 +239,7 @@ namespace OfficePrinter
             try
             {
                 //ファイル名称
-                string stPrinterName = StFileName;
+                string stFile = StFileName;
                     
                 //複写部数
                 int nCopy = NFileCopies;
@@ -287,7 +287,7 @@ namespace OfficePrinter
                                                                         System.Reflection.BindingFlags.InvokeMethod,
    												                       null,
 															           oPresentations,
-                                                                       new object[] { stPrinterName, 
+                                                                       new object[] { stFile, 
                                                                                       Microsoft.Office.Core.MsoTriState.msoTrue,
                                                                                       Microsoft.Office.Core.MsoTriState.msoFalse,
                                                                                       Microsoft.Office.Core.MsoTriState.msoFalse } );
@@ -485,16 +485,16 @@ namespace OfficePrinter
                 //イベントハンドラのリフレクション
                 System.Reflection.EventInfo eHandler = oPwPtAplc.GetType().GetEvent( "PresentationClose" );
 
-                Type typFormSender = typeof( OfficePrinter.CPresentation );
+                Type typPresentation = typeof( OfficePrinter.CPresentation );
 
-                System.Reflection.MethodInfo methSender = typFormSender.GetMethod( "PresentationClose" );
+                System.Reflection.MethodInfo methPresentationClose = typPresentation.GetMethod( "PresentationClose" );
 
                 Type typeHandler = oPwPtAplc.GetType().Assembly.GetType( "Microsoft.Office.Interop.PowerPoint.EApplication_PresentationCloseEventHandler" );
 
                 //遅延バインディングの COM オブジェクトの型にはイベントもハンドラの型も無いので、ある時だけ登録する
                 if( eHandler != null && typeHandler != null )
                 {
-                    Delegate del = Delegate.CreateDelegate( typeHandler, this, methSender );
+                    Delegate del = Delegate.CreateDelegate( typeHandler, this, methPresentationClose );
 
                     //イベントハンドラの登録
                     eHandler.AddEventHandler( oPwPtAplc, del );
