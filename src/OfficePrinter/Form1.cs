@@ -377,7 +377,7 @@ namespace OfficePrinter
         {
             try
             {
-                ChangeCopies(1);
+                ChangeCopies((int)fluctuateCopies.IncrementCopy);
             }
             catch (Exception exc)
             {
@@ -389,7 +389,7 @@ namespace OfficePrinter
         {
             try
             {
-                ChangeCopies(-1);
+                ChangeCopies((int)fluctuateCopies.DecrementCopy);
             }
             catch (Exception exc)
             {
@@ -794,7 +794,7 @@ namespace OfficePrinter
                 obj.StSheetName = stFile;
                 obj.NFileCopies = 1;
                 stcltDetectSheetName = obj.GetSheetNames(stFile);
-                obj.NSheetNumber = 0;
+                obj.NSheetNumber = (int)SheetNumCode.NotSheetNum;
                 treeView1.Nodes.Add(tnParent);
                 cltObjects.Add(obj);
                 foreach (string stSheetName in stcltDetectSheetName)
@@ -990,7 +990,7 @@ namespace OfficePrinter
                         obj.StSheetName = stFile;
                         obj.NFileCopies = 1;
                         stcltDetectSheetName = obj.GetSheetNames(stFile);
-                        obj.NSheetNumber = 0;
+                        obj.NSheetNumber = (int)SheetNumCode.NotSheetNum;
                         cltObjects.Add(obj);
                         NodeDelegate Nodes = new NodeDelegate(NodeAdd);
                         Invoke(Nodes, stcltDetectSheetName, stFile);

@@ -499,21 +499,21 @@ namespace OfficePrinter
                 //ファイルフィルタパターンでの検索が選択された場合は全てを対象として扱います。
                 if (bCheckPattern.Checked)
                 {
-                    CheckFileCode.Add(3);
+                    CheckFileCode.Add((int)PatternCode.Pattern);
                 }
                 else
                 {
                     if (bCheckExcel.Checked)
                     {
-                        CheckFileCode.Add(0);
+                        CheckFileCode.Add((int)PatternCode.Excel);
                     }
                     if (bCheckWord.Checked)
                     {
-                        CheckFileCode.Add(1);
+                        CheckFileCode.Add((int)PatternCode.Word);
                     }
                     if (bCheckPwPt.Checked)
                     {
-                        CheckFileCode.Add(2);
+                        CheckFileCode.Add((int)PatternCode.PowerPt);
                     }
                 }
                 return CheckFileCode;
