@@ -292,14 +292,13 @@ namespace OfficePrinter
                         if (treeView1.SelectedNode.Checked)
                         {
                             treeView1.SelectedNode.SelectedImageIndex = treeView1.SelectedNode.ImageIndex;
-                            CPrinter obj = new CPrinter();
+                            CPrinter obj;
                             if (treeView1.SelectedNode.Parent != null)
                             {
                                 int nIdxParent = treeView1.SelectedNode.Parent.Index;
                                 int nIdxChild = treeView1.SelectedNode.Index + 1 + cltNodeCnt[nIdxParent];
                                 int Idx = nIdxParent + nIdxChild;
-                                object _obj = cltObjects[Idx];
-                                obj = (CPrinter)_obj;
+                                obj = cltObjects[Idx];
                                 if (obj.NFileCopies >= 2)
                                 {//2部以上印刷させたい時
                                     ctMenuDecCopies.Enabled = true;
@@ -316,8 +315,7 @@ namespace OfficePrinter
                                 int nIdxParent = treeView1.SelectedNode.Index;
                                 int nIdxChild = cltNodeCnt[nIdxParent];
                                 int Idx = nIdxParent + nIdxChild;
-                                object _obj = cltObjects[Idx];
-                                obj = (CPrinter)_obj;
+                                obj = cltObjects[Idx];
                                 string stappMark = obj.GetVersion();
                                 bool bJudgementappMark = false;
                                 for (int i = 0; i < Properties.Settings.Default.stCltOfficeVersion.Count; i++)
@@ -401,13 +399,11 @@ namespace OfficePrinter
         {
             try
             {
-                CPrinter obj = new CPrinter();
                 int nIdxParent = treeView1.SelectedNode.Parent.Index;
                 int nIdxChild = treeView1.SelectedNode.Index + 1 + cltNodeCnt[nIdxParent];
                 int Idx = nIdxParent + nIdxChild;
-                object _obj = cltObjects[Idx];
-                obj = (CPrinter)_obj;
-                obj.NFileCopies = obj.NFileCopies = obj.NFileCopies+ nCopies;
+                CPrinter obj = cltObjects[Idx];
+                obj.NFileCopies = obj.NFileCopies + nCopies;
                 cltObjects[Idx] = obj;
                 if (obj.NFileCopies > 1)
                 {//部数が2以上から[2]を加える(2を要素追加)
@@ -431,12 +427,9 @@ namespace OfficePrinter
         {
             try
             {
-                CPrinter obj = new CPrinter();
-                object _obj;
                 int nIdxParent = treeView1.SelectedNode.Index;
                 int nIdxChild = treeView1.SelectedNode.Index + 1 + cltNodeCnt[nIdxParent];
-                _obj = cltObjects[nIdxChild - 1];
-                obj = (CPrinter)_obj;
+                CPrinter obj = cltObjects[nIdxChild - 1];
                 obj.OpenFile();
             }
             catch (Exception exc)
@@ -1045,9 +1038,7 @@ namespace OfficePrinter
             {
                 if (nCheckNodeCnt > 0)
                 {
-                    object _obj = new object();
-                    CPrinter obj = new CPrinter();
-                    CWorkbook clObj = new CWorkbook();
+                    CPrinter obj;
                     TreeNodeCollection tnc = treeView1.Nodes;
                     int nPrintCnt = 1;
                     int nObjectCount = 0;
@@ -1064,8 +1055,7 @@ namespace OfficePrinter
                         {
                             if (file.Checked)
                             {
-                                _obj = cltObjects[nObjectCount];
-                                obj = (CPrinter)_obj;
+                                obj = cltObjects[nObjectCount];
                                 bgPrintFile.ReportProgress(nPrintCnt);
                                 obj.PrintFile(mItemPreviewTr.Checked);
                                 nObjectCount++;
