@@ -191,8 +191,8 @@ namespace OfficePrinter
         {
             try
             {
-                //デフォルトで展開がされているかの判別
-                int nDefaultNodeExpnasion = treeView1.GetNodeCount(true) - treeView1.GetNodeCount(false);
+                //シートのノード数(全ノード数から親ノード数を引く)
+                int nSheetNodeCount = treeView1.GetNodeCount(true) - treeView1.GetNodeCount(false);
                 //親ノードから子ノードにチェックを継承
                 foreach (TreeNode node in e.Node.Nodes)
                 {
@@ -210,8 +210,8 @@ namespace OfficePrinter
                 else if (nCheckNodeCnt > 0)
                 {//ノード数が１以上の時
                     ChangeCheckPrint(true);
-                    if (nCheckNodeCnt == nDefaultNodeExpnasion)
-                    {//ノード数とデフォルトで展開がされているノードの差し引き
+                    if (nCheckNodeCnt == nSheetNodeCount)
+                    {//全シートがチェックされている時
                         ChangeCheckAllNodeCheck(false);
                         ChangeCheckAllNodeNotCheck(true);
                     }
@@ -350,12 +350,12 @@ namespace OfficePrinter
             try
             {
                 TreeNodeCollection tnc = treeView1.Nodes;
-                foreach (TreeNode st in tnc)
+                foreach (TreeNode tnParent in tnc)
                 {
-                    TreeNodeCollection node = st.Nodes;
-                    foreach (TreeNode file in node)
+                    TreeNodeCollection tncChild = tnParent.Nodes;
+                    foreach (TreeNode tnChild in tncChild)
                     {
-                        if (file.Checked)
+                        if (tnChild.Checked)
                         {
                             nNodeCnt++;
                         }
@@ -634,13 +634,13 @@ namespace OfficePrinter
             try
             {
                 TreeNodeCollection tnc = treeView1.Nodes;
-                foreach (TreeNode st in tnc)
+                foreach (TreeNode tnParent in tnc)
                 {
-                    st.Checked = bCheckChange;
-                    TreeNodeCollection node = st.Nodes;
-                    foreach (TreeNode file in node)
+                    tnParent.Checked = bCheckChange;
+                    TreeNodeCollection tncChild = tnParent.Nodes;
+                    foreach (TreeNode tnChild in tncChild)
                     {
-                        file.Checked = bCheckChange;
+                        tnChild.Checked = bCheckChange;
                     }
                 }
             }
@@ -939,9 +939,9 @@ namespace OfficePrinter
         private void SetmItemCbFileHistory( string FileName)
         {
             bool bAddHistory = false;
-            foreach (string nFileCnt in Properties.Settings.Default.stCltFileHistory)
+            foreach (string stHistoryPath in Properties.Settings.Default.stCltFileHistory)
             {
-                if (nFileCnt == FileName)
+                if (stHistoryPath == FileName)
                 {
                     bAddHistory = true;
                 }
@@ -967,9 +967,9 @@ namespace OfficePrinter
                 cltCheckFileCode = opc.RecvCheckFileCode();
                 bool bCheckSubFolder = opc.RecvCheckSubFolder();
                 string stCheckPattern = opc.EditFilePattern();
-                for (int nFIleCode = 0; nFIleCode < cltCheckFileCode.Count; nFIleCode++)//選択した拡張子数だけ力ウンタがまわる
+                for (int i = 0; i < cltCheckFileCode.Count; i++)//選択した拡張子数だけカウンタがまわる
                 {
-                    stcltDetectFileNames = Folder.GetFiles(stFileName,stCheckPattern,cltCheckFileCode[nFIleCode],bCheckSubFolder);
+                    stcltDetectFileNames = Folder.GetFiles(stFileName,stCheckPattern,cltCheckFileCode[i],bCheckSubFolder);
                     foreach (string stFile in stcltDetectFileNames)
                     {
                         CPrinter obj = new CPrinter();
@@ -1047,13 +1047,13 @@ namespace OfficePrinter
                     stCmbPrinterName = (string)Invoke(CmbPrinter);
                     Properties.Settings.Default.stCmbPrinterName = stCmbPrinterName; //印刷した時の印刷先プリンタを記憶しておく
                     printer.SetPrinter(stCmbPrinterName);//印刷先を指定する
-                    foreach (TreeNode st in tnc)
+                    foreach (TreeNode tnParent in tnc)
                     {
                         nObjectCount++;
-                        TreeNodeCollection node = st.Nodes;
-                        foreach (TreeNode file in node)
+                        TreeNodeCollection tncChild = tnParent.Nodes;
+                        foreach (TreeNode tnChild in tncChild)
                         {
-                            if (file.Checked)
+                            if (tnChild.Checked)
                             {
                                 obj = cltObjects[nObjectCount];
                                 bgPrintFile.ReportProgress(nPrintCnt);
