@@ -264,7 +264,7 @@ namespace OfficePrinter
             this.bCheckPrintPreview.TabIndex = 15;
             this.bCheckPrintPreview.Text = "印刷プレビューを表示して印刷(※PowerPoint除く)";
             this.bCheckPrintPreview.UseVisualStyleBackColor = true;
-            this.bCheckPrintPreview.Click += new System.EventHandler(this.bCheckPrintPreview_MouseClick);
+            this.bCheckPrintPreview.Click += new System.EventHandler(this.bCheckPrintPreview_Click);
             // 
             // groupBox1
             // 
@@ -585,7 +585,7 @@ namespace OfficePrinter
         /// <summary>
         /// 印刷プレビューのチェック状態を取得
         /// </summary>
-        private void bCheckPrintPreview_MouseClick(object sender, EventArgs e)
+        private void bCheckPrintPreview_Click(object sender, EventArgs e)
         {
             fm1.ChangeCheckPrintPreview(bCheckPrintPreview.Checked);
         }
