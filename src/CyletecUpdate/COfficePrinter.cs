@@ -1,7 +1,7 @@
 namespace OfficePrinter
 { 
 //<summary>
-//VxxxCodeクラス
+//PatternCodeクラス
 //プリンタ制御クラスのパターンコードを定義した
 //</summary>
 	public enum PatternCode {
@@ -14,7 +14,7 @@ namespace OfficePrinter
 	}
 
 //<summary>
-//VxxxCodeクラス
+//SheetNumCodeクラス
 //シート印刷の種類を定義したセレクトクラス
 //</summary>
     	public enum SheetNumCode
