@@ -506,25 +506,18 @@ namespace OfficePrinter
 
         public object RecvObject(String stFile)
         {
-            object objPrt = null;
             nFileCode = RecvFileCode(stFile);
 
             switch (nFileCode)
             {
                 case (int)PatternCode.Excel:
-                    CWorkbook objWbPrt = new CWorkbook();
-                    objPrt = objWbPrt;
-                    return objPrt;
+                    return new CWorkbook();
                 case (int)PatternCode.Word:
-                    cDocument objDocPrt = new cDocument();
-                    objPrt = objDocPrt;
-                    return objPrt;
+                    return new cDocument();
                 case (int)PatternCode.PowerPt:
-                    CPresentation objPtPrt = new CPresentation();
-                    objPrt = objPtPrt;
-                    return objPrt;
+                    return new CPresentation();
                 default:
-                    return objPrt;
+                    return null;
             }
 
         }
