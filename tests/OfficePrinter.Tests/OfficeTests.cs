@@ -76,7 +76,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job2_FolderSearchListsSheetsAndDocuments()
+        public void FolderSearchListsSheetsAndDocuments()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "集計", "2024.04");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
@@ -115,7 +115,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job3_WildcardSearch()
+        public void WildcardSearch()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
@@ -146,7 +146,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job4_FilesFromCommandLineAreAdded()
+        public void FilesFromCommandLineAreAdded()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xltx", "表紙", "明細");
             string stSlides = TestFiles.Ppt(stFolder, "slides.ppt", 3);
@@ -177,7 +177,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job5_CheckingFileChecksSheetsAndCounts()
+        public void CheckingFileChecksSheetsAndCounts()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "Sheet2");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
@@ -210,7 +210,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job6_CopiesPerSheet()
+        public void CopiesPerSheet()
         {
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "Sheet2");
@@ -251,7 +251,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job7_PrintCheckedSheetsOnChosenPrinter()
+        public void PrintCheckedSheetsOnChosenPrinter()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1", "集計");
             string stDoc = TestFiles.Doc(stFolder, "report.doc");
@@ -283,7 +283,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job8_InterruptSearchAndPrint()
+        public void InterruptSearchAndPrint()
         {
             for (int i = 0; i < 3; i++)
             {
@@ -313,7 +313,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job9_OpenFileInItsApplication()
+        public void OpenFileInItsApplication()
         {
             string[] astFiles = { TestFiles.Workbook(stFolder, "book.xlsx", "Sheet1"), TestFiles.Doc(stFolder, "report.doc"), TestFiles.Ppt(stFolder, "slides.ppt", 1) };
             OnUiThread(() =>
@@ -335,7 +335,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job10_ClearList()
+        public void ClearList()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1");
             OnUiThread(() =>
@@ -355,7 +355,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job13_FileDetails()
+        public void FileDetails()
         {
             string stBook = TestFiles.Workbook(stFolder, "book.xls", "Sheet1");
             File.SetLastWriteTime(stBook, new DateTime(2026, 4, 1, 9, 30, 0));

@@ -16,7 +16,7 @@ namespace OfficePrinter.Tests
         private static readonly string stProductName = typeof(Form1).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
 
         [Fact]
-        public void Job1_LoadAppliesSettings()
+        public void LoadAppliesSettings()
         {
             OnUiThread(() =>
             {
@@ -46,7 +46,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job1_SecondStartShowsProcessError()
+        public void SecondStartShowsProcessError()
         {
             using (ManualResetEvent evHeld = new ManualResetEvent(false))
             using (ManualResetEvent evDone = new ManualResetEvent(false))
@@ -78,7 +78,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job11_SearchedFoldersEnterHistory()
+        public void SearchedFoldersEnterHistory()
         {
             string stFolderA = NewFolder();
             string stFolderB = NewFolder();
@@ -112,7 +112,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job12_ClosingSavesSettingsForNextStart()
+        public void ClosingSavesSettingsForNextStart()
         {
             string stFolder = NewFolder();
             OnUiThread(() =>
@@ -141,7 +141,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job14_VersionDialogShowsNameAndVersion()
+        public void VersionDialogShowsNameAndVersion()
         {
             OnUiThread(() =>
             {
@@ -155,7 +155,7 @@ namespace OfficePrinter.Tests
         }
 
         [Fact]
-        public void Job15_ExitClosesWindow()
+        public void ExitClosesWindow()
         {
             OnUiThread(() =>
             {
