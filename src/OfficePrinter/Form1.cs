@@ -68,7 +68,7 @@ namespace OfficePrinter
         private delegate string CmbPrinterDelegate();
         private delegate void ChangeEnableDelegate(bool bEnable);
         private delegate void ProgressDelegate(int nCheckNodeCnt);
-        private delegate void CmbFileHistory(string stFileName);
+        private delegate void CmbFileHistoryDelegate(string stFileName);
 
         #endregion
 
@@ -960,7 +960,7 @@ namespace OfficePrinter
             try
             {
                 string stFileName = (string)e.Argument;
-                CmbFileHistory StartCmbFileHistory = new CmbFileHistory(SetmItemCbFileHistory);
+                CmbFileHistoryDelegate StartCmbFileHistory = new CmbFileHistoryDelegate(SetmItemCbFileHistory);
                 Invoke(StartCmbFileHistory, stFileName);
                 CFolder Folder = new CFolder();
                 CPattern pt = new CPattern();
