@@ -23,7 +23,6 @@ namespace OfficePrinter
             StringCollection scSheetNames = new StringCollection();
             try
             {
-                object oFileName = stFileName;
                 this.oWordAplc = Activator.CreateInstance(this.tClassType);
                 this.oWordAplc.GetType().InvokeMember("Visible", BindingFlags.SetProperty, null, this.oWordAplc, new object[1]
                 {
@@ -37,7 +36,7 @@ namespace OfficePrinter
                     case "14.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            stFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -58,7 +57,7 @@ namespace OfficePrinter
                     case "12.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            stFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -79,7 +78,7 @@ namespace OfficePrinter
                     case "11.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            stFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -100,7 +99,7 @@ namespace OfficePrinter
                     case "10.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
-                            oFileName,
+                            stFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -120,7 +119,7 @@ namespace OfficePrinter
                     case "9.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
-                            oFileName,
+                            stFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -221,7 +220,6 @@ namespace OfficePrinter
             {
                 this.tClassType = CPrinter.GetAplcType("Word.Application");
                 int nSheetNumber = this.NSheetNumber;
-                object oFileName = this.StFileName;
                 if (nSheetNumber == 1)
                 {
                     this.oWordAplc = Activator.CreateInstance(this.tClassType);
@@ -237,7 +235,7 @@ namespace OfficePrinter
                         case "14.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                oFileName,
+                                this.StFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -258,7 +256,7 @@ namespace OfficePrinter
                         case "12.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                oFileName,
+                                this.StFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -279,7 +277,7 @@ namespace OfficePrinter
                         case "11.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                             {
-                                oFileName,
+                                this.StFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -300,7 +298,7 @@ namespace OfficePrinter
                         case "10.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                             {
-                                oFileName,
+                                this.StFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -320,7 +318,7 @@ namespace OfficePrinter
                         case "9.0":
                             this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                             {
-                                oFileName,
+                                this.StFileName,
                                 this.oMissing,
                                 this.oTr,
                                 this.oMissing,
@@ -386,7 +384,6 @@ namespace OfficePrinter
         {
             try
             {
-                object oCopies = this.NFileCopies;
                 oWordDoc.GetType().InvokeMember("PrintOut", BindingFlags.InvokeMethod, null, oWordDoc, new object[18]
                 {
                     this.oMissing,
@@ -396,7 +393,7 @@ namespace OfficePrinter
                     this.oMissing,
                     this.oMissing,
                     this.oMissing,
-                    oCopies,
+                    this.NFileCopies,
                     this.oMissing,
                     this.oMissing,
                     this.oMissing,
@@ -442,7 +439,6 @@ namespace OfficePrinter
         public override void OpenFile()
         {
             this.tClassType = CPrinter.GetAplcType("Word.Application");
-            object oFileName = this.StFileName;
             try
             {
                 this.oWordAplc = Activator.CreateInstance(this.tClassType);
@@ -461,7 +457,7 @@ namespace OfficePrinter
                     case "14.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            this.StFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -488,7 +484,7 @@ namespace OfficePrinter
                     case "12.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            this.StFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -515,7 +511,7 @@ namespace OfficePrinter
                     case "11.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[16]
                         {
-                            oFileName,
+                            this.StFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -542,7 +538,7 @@ namespace OfficePrinter
                     case "10.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[15]
                         {
-                            oFileName,
+                            this.StFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
@@ -568,7 +564,7 @@ namespace OfficePrinter
                     case "9.0":
                         this.oWordDoc = this.oDocuments.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, this.oDocuments, new object[12]
                         {
-                            oFileName,
+                            this.StFileName,
                             this.oMissing,
                             this.oTr,
                             this.oMissing,
